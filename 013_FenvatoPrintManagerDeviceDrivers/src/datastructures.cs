@@ -51,7 +51,18 @@ namespace Fenvato.PrintManager.DeviceDrivers
         InUse,		// Device is busy
         Available,	// Device is available
         Pause,		// Device is in pause
-        Error		// Device is reporting an error
+        Error,		// Device is reporting an error
+        Paused,
+        Offline,
+        Idle,
+        Ready,
+        Busy,
+        Failed,
+        InError,
+        NOT_AVAILABLE,
+        READY,
+        BUSY,
+        WRITING
     }
 
     /// <summary>
