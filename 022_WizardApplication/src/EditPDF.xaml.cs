@@ -122,12 +122,15 @@ namespace WizardApplication
                 {
                     int deviceNum = 0;
                     string dName = DeviceName.ToString();
-                    Int32.TryParse(dName.Substring(0, 1), out deviceNum);
+                    bool startsWithDigit = Int32.TryParse(dName.Substring(0, 1), out deviceNum);
 
                     // Spaces become hyphens to form the section name, so "PDF Printer 2" reads
-                    // "DeviceDrivers/PDF-Printer-2". A missing section makes GetSection return
+                    // "DeviceDrivers/PDF-Printer-2", and a leading digit gets the "_" prefix the
+                    // section was stored with. A missing section makes GetSection return
                     // null, and the inner catch logs only the message.
                     String section = dName;
+                    if (startsWithDigit)
+                        section = APPEND_PATTERN + section;
                     section = section.Replace(" ", "-");
 
                     GetConfig("Driver.Config", out _driverConfig, "DeviceDrivers");
@@ -346,6 +349,7 @@ namespace WizardApplication
                        }
                        pdfpgsetting.ConfigFilePath = _filename;
                        MainView.GetInstance.PDFPrinter.PDFPageSettings.Add(pdfpgsetting);
+                       EditFormCodeListView.Items.Add(pdfpgsetting);
                    }
                 }
                 catch (ConfigurationErrorsException cex)
@@ -364,8 +368,8 @@ namespace WizardApplication
             string folderpath64 = "C:\\Program Files (x86)\\Elsavan Print Manager .NET\\PaginationSettings.xml";
             string folderpath32 = "C:\\Program Files\\Elsavan Print Manager .NET\\PaginationSettings.xml";
            
-            // The Program Files (x86) location is checked first. If neither file exists, _filename
-            // is left unchanged.
+            // The Program Files (x86) location is checked first, then the folder of the running
+            // program. If none of the files exists, _filename is left unchanged.
             if (File.Exists(folderpath64))
             {
                 _filename = folderpath64;
@@ -373,6 +377,10 @@ namespace WizardApplication
             else if(File.Exists(folderpath32))
             {
                 _filename = folderpath32;
+            }
+            else if (File.Exists(System.IO.Path.Combine(currentDirectory, "PaginationSettings.xml")))
+            {
+                _filename = System.IO.Path.Combine(currentDirectory, "PaginationSettings.xml");
             }
             
         }
@@ -520,7 +528,7 @@ namespace WizardApplication
             PrintManagerConfigurationSection itineraryDriverSection = new PrintManagerConfigurationSection();
 
             int leadingDigit;
-            string sectionName = Fenvato.PrintManager.Common.Utilities.CollapseSpaces(DeviceName.Trim());
+            string sectionName = Fenvato.PrintManager.Common.Utilities.CollapseSpaces(DeviceName.Trim()).Replace(' ', '-');
             // XML element names cannot begin with a digit, so a section name that starts with one
             // gets the APPEND_PATTERN prefix: "1PDF" becomes "_1PDF". An empty name makes
             // Substring throw before anything is written.

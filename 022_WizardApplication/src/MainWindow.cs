@@ -25,7 +25,8 @@ namespace WizardApplication
         /// <summary>
         /// Put in front of section names that start with a digit. Section names become XML element
         /// names, and XML does not allow a name to start with a digit. For example, "9Desk" is
-        /// stored as "_9Desk".
+        /// stored as "_9Desk". Spaces become '-' as in the configuration tool, so "9 Desk" is
+        /// stored as "_9-Desk".
         /// </summary>
         public const string APPEND_PATTERN = "_";
         public StepObject _step;
@@ -64,6 +65,8 @@ namespace WizardApplication
         {
             try
             {
+                // Made before the pages are built: their visibility is bound to Step.Step.
+                _step = new StepObject(Steps.CommonDialog);
                 InitializeComponent();
                 MainView.GetInstance.AggregateWizardSteps.DeviceName = string.Empty;
                 MainView.GetInstance.AggregateWizardSteps.DeviceNo = string.Empty;
@@ -74,7 +77,6 @@ namespace WizardApplication
                 // Previous starts off disabled because nothing comes before the type-selection
                 // page.
                 PreviousButton.IsEnabled = false;
-                _step = new StepObject(Steps.CommonDialog);
             }
             catch (Exception ex)
             {
@@ -378,11 +380,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim();
+                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName);
+                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             // The section is attached before its Instances are filled in. The group holds this
             // same object, so values set later are still saved by config.Save. If the name is a
@@ -427,11 +429,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             CreateSectionGroup(config, cdtDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
@@ -470,11 +472,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                nullDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim();
+                nullDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             else
             {
-                nullDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName);
+                nullDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             CreateSectionGroup(config, nullDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
@@ -509,11 +511,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                optatDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim();
+                optatDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             else
             {
-                optatDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName);
+                optatDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             CreateSectionGroup(config, optatDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
@@ -557,11 +559,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                mirDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                mirDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                mirDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                mirDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             CreateSectionGroup(config, mirDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
@@ -611,11 +613,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                itineraryDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                itineraryDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                itineraryDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                itineraryDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             CreateSectionGroup(config, itineraryDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
@@ -692,11 +694,11 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                pdfDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                pdfDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                pdfDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
+                pdfDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             CreateSectionGroup(config, pdfDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();

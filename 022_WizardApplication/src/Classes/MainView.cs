@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Fenvato.PrintManager.Logging;
-using Fenvato.PrintManager.Common.Utility;
 
 namespace WizardApplication.Classes
 {
