@@ -12,6 +12,7 @@ using System.Threading;
 using Microsoft.ApplicationInsights.DataContracts;
 using Fenvato.PrintManager.Logging;
 using Fenvato.Communications.Hosts;
+using Fenvato.PrintManager.ApolloATBDriver;
 
 namespace Fenvato.PrintManager.ATBDriver
 {

@@ -1,7 +1,6 @@
 using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using Fenvato.PrintManager.DeviceDrivers;
-using Fenvato.PrintManager.DeviceDrivers.Exceptions;
 using Fenvato.PrintManager.Logging;
 
 namespace Fenvato.PrintManager.OPTATDriver
