@@ -236,20 +236,19 @@ namespace Fenvato.PrintManager.OPTATDriver
         {
             Logger.Debug("Calling ReinitializeAsync() method...");
 
+            if (_serialPortHandler == null)
+                return;
+
             try
             {
-                if (_serialPortHandler != null)
-                {
-                    _serialPortHandler.CloseSerialPort();
-                    _serialPortHandler = null;
-                    InitializeSerialPort();
-                }
+                _serialPortHandler.CloseSerialPort();
             }
             catch (Exception exc)
             {
+                // A port that never opened has no stream to flush; it is replaced all the same.
                 Logger.Error("Error occured in ReinitializeAsync(): ", exc);
-                ChangeDeviceStatusTo(DeviceStatusType.Failed, ServiceStatus.Error, exc.Message);
             }
+            InitializeSerialPort();
         }
 
         public bool Pause()
@@ -280,12 +279,23 @@ namespace Fenvato.PrintManager.OPTATDriver
             }
         }
 
+        /// <summary>
+        /// Opens the port; a failure leaves the driver Failed rather than throwing.
+        /// </summary>
         private void InitializeSerialPort()
         {
-            _serialPortHandler = new SerialPortHandler();
-            _serialPortHandler.CreateSerialPort(_portData.sPortName, _portData.iBaudRate, _portData.iDataBits,
-                _portData.stopBits, _portData.parity, _portData.handshake);
-            ChangeDeviceStatusTo(_serialPortHandler.CheckPortStatus() ? DeviceStatusType.Ready : DeviceStatusType.Failed);
+            try
+            {
+                _serialPortHandler = new SerialPortHandler();
+                _serialPortHandler.CreateSerialPort(_portData.sPortName, _portData.iBaudRate, _portData.iDataBits,
+                    _portData.stopBits, _portData.parity, _portData.handshake);
+                ChangeDeviceStatusTo(_serialPortHandler.CheckPortStatus() ? DeviceStatusType.Ready : DeviceStatusType.Failed);
+            }
+            catch (Exception exc)
+            {
+                Logger.Error("OPTATDeviceDriver.InitializeSerialPort() - Exception :", exc);
+                ChangeDeviceStatusTo(DeviceStatusType.Failed, ServiceStatus.Error, exc.Message);
+            }
         }
 
         /// <summary>
