@@ -96,8 +96,9 @@ namespace PrintManagerHost
         }
 
         /// <summary>
-        /// Sends the file to the device; the device's WriteCompleted or WriteFailed arguments, or
-        /// null when it gave neither within the timeout.
+        /// Sends the file to the device; the device's WriteCompleted or WriteFailed arguments, its
+        /// reply (AsyncDataFromDevice, which the ATB2 driver raises instead of WriteCompleted), or
+        /// null when it gave none within the timeout.
         /// </summary>
         public EventArgs Print(string device, string file, int timeoutMilliseconds = 30000)
         {
@@ -107,12 +108,15 @@ namespace PrintManagerHost
             var done = new ManualResetEvent(false);
             EventHandler<DeviceWriteSuccessEventArgs> completed = (s, e) => { result = e; done.Set(); };
             EventHandler<DeviceWriteErrorEventArgs> failed = (s, e) => { result = e; done.Set(); };
+            EventHandler<DeviceData> replied = (s, e) => { result = e; done.Set(); };
             driver.WriteCompleted += completed;
             driver.WriteFailed += failed;
+            driver.AsyncDataFromDevice += replied;
             driver.WriteDataAsync(Name, data, data.Length);
             done.WaitOne(timeoutMilliseconds);
             driver.WriteCompleted -= completed;
             driver.WriteFailed -= failed;
+            driver.AsyncDataFromDevice -= replied;
             return result;
         }
 

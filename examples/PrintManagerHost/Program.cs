@@ -34,10 +34,12 @@ namespace PrintManagerHost
                         var written = host.Print(args[1], args[2]);
                         var completed = written as DeviceWriteSuccessEventArgs;
                         var failed = written as DeviceWriteErrorEventArgs;
-                        Console.WriteLine(completed != null ? "write OK: " + (completed.AnswerBack?.HostAnswerBack ?? completed.HostAnswerback)
+                        var reply = written as DeviceData;
+                        Console.WriteLine(reply != null ? "device replied: " + System.Text.Encoding.ASCII.GetString(reply.Data)
+                            : completed != null ? "write OK: " + (completed.AnswerBack?.HostAnswerBack ?? completed.HostAnswerback)
                             : failed != null ? "write failed: " + (failed.AnswerBack?.HostAnswerBack ?? failed.HostAnswerback) + " " + failed.ErrorText
                             : "no write result from the device");
-                        return completed != null ? 0 : 1;
+                        return completed != null || reply != null ? 0 : 1;
                     case "test":
                         var tested = host.Test(args[1]);
                         var testOk = tested != null && tested.HostAnswerback != HostAnswerback.TransactionFailed && tested.HostAnswerback != HostAnswerback.Fail;
