@@ -28,7 +28,15 @@ namespace Fenvato.PrintManager.HostHandlers.Interfaces
         /// compared values of the ones that follow.
         /// </summary>
         NoConfiguration,
-        Unidentified
+        Unidentified,
+        /// <summary>
+        /// The host refused the credentials and they could not be renewed.
+        /// </summary>
+        AccessDenied,
+        /// <summary>
+        /// The host could not be reached over the network.
+        /// </summary>
+        NetworkUnreachable
     }
 
     /// <summary>

@@ -28,6 +28,14 @@ namespace Fenvato.PrintManager.HostHandlers.Interfaces
         /// <summary>
         /// Device is in an error or otherwise non printable state - no data is being sent - there may also be an associated document error.
         /// </summary>
-        ProcessingError
+        ProcessingError,
+        /// <summary>
+        /// A document has been handed to the device and awaits its answerback.
+        /// </summary>
+        ProcessingData,
+        /// <summary>
+        /// The host holds data for the queue that was not delivered.
+        /// </summary>
+        DataAvailable
     }
 }

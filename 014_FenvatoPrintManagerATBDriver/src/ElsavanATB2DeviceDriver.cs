@@ -351,7 +351,7 @@ namespace Fenvato.PrintManager.ATBDriver
             {
                 // Forcing Ready here makes InUse false, so the write goes ahead even if the device
                 // is paused, failed or busy. It skips the _sync lock.
-                if (GpdsWebServicesHostHandler.InvertInhibited)
+                if (Fenvato.Communications.Hosts.GpdsWebServicesHostHandler.InvertInhibited)
                     _status = DeviceStatusType.Ready;
 
                 Logger.Debug("TCN Number entering WriteDataAsync() method is: " + tcnreference + " with the Thread ID is: " + Thread.CurrentThread.ManagedThreadId);

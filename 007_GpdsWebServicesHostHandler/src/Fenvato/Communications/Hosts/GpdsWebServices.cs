@@ -11,6 +11,7 @@ using System.Collections;
 using GpdsWebServicesHostHandler.Fenvato.WebServices.PasswordMaintenanceService;
 using Fenvato.PrintManager.Common;
 using Microsoft.ApplicationInsights.DataContracts;
+using Utilities = Fenvato.PrintManager.HostHandlers.Utilities;
 
 namespace Fenvato.Communications.Hosts
 {
@@ -175,6 +176,14 @@ namespace Fenvato.Communications.Hosts
                         /* Shred! */
                     }
                 }
+                catch (WebException e)
+                {
+                    // Mono's client reports a refusal such as 401 as a WebException carrying the
+                    // HTTP response, as RetrieveDocument and SendAnswerback expect.
+                    var response2 = e.Response as HttpWebResponse;
+                    if (response2 != null)
+                        result = (int)response2.StatusCode;
+                }
                 catch (EndpointNotFoundException)
                 {
                     _logger.Error("GPDS RegistrationService Endpoint was not found!");
@@ -210,8 +219,8 @@ namespace Fenvato.Communications.Hosts
             {
                 task.Operation.action = GPDSDocumentOperationAction.RETRIEVE_DOCUMENT;
                 task.Document = new GpdsDocument();
-                task.Document.gpmMinVersion = new GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSDocumentService.Version();
-                task.Document.gpmActualVersion = new GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSDocumentService.Version();
+                task.Document.gpmMinVersion = new global::GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSDocumentService.Version();
+                task.Document.gpmActualVersion = new global::GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSDocumentService.Version();
 
                 // Convert.ToInt32 turns a null string into 0, so an unset version part is sent as
                 // 0.
@@ -443,7 +452,7 @@ namespace Fenvato.Communications.Hosts
                     operations.Add(PasswordMaintenanceRequestItemPasswordOperations.UPDATE_REQUESTOR_CREDENTIALS);
                     request.requests[0].passwordOperations = (PasswordMaintenanceRequestItemPasswordOperations[])operations.ToArray(typeof(PasswordMaintenanceRequestItemPasswordOperations));
 
-                    var requestor = new GpdsWebServicesHostHandler.Fenvato.WebServices.PasswordMaintenanceService.Requestor();
+                    var requestor = new global::GpdsWebServicesHostHandler.Fenvato.WebServices.PasswordMaintenanceService.Requestor();
                     requestor.productName = ProductId;
                     // The requestor login name is the bare user name, without the product prefix
                     // used for the transport credentials below.
@@ -489,6 +498,12 @@ namespace Fenvato.Communications.Hosts
                 }
                 catch (MessageSecurityException ex)
                 {
+                    _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
+                    result = false;
+                }
+                catch (WebException ex)
+                {
+                    // Mono's client reports a refusal such as 401 this way.
                     _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
                     result = false;
                 }

@@ -1,11 +1,9 @@
 #region -- Import Namespaces
 
-using Fenvato.Communications.GXD.Common;
 using GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSDocumentService;
 using GpdsWebServicesHostHandler.Fenvato.WebServices.GPDSRegistrationService;
 using Fenvato.PrintManager.Common;
 using Fenvato.PrintManager.Common.Common.Resources.Languages;
-using Fenvato.PrintManager.Common.Logging;
 using Fenvato.PrintManager.HostHandlers.Interfaces;
 using Fenvato.PrintManager.Logging;
 using System;

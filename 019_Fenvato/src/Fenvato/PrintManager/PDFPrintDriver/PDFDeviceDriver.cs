@@ -240,7 +240,7 @@ namespace Fenvato.PrintManager.PDFPrintDriver
 
             // When the host handler's inhibit flag is set, any current status, including InError
             // or Paused, is overwritten with Idle before this write.
-            if (GpdsWebServicesHostHandler.InvertInhibited) _status = DeviceStatusType.Idle;
+            if (Fenvato.Communications.Hosts.GpdsWebServicesHostHandler.InvertInhibited) _status = DeviceStatusType.Idle;
 
             try
             {

@@ -326,7 +326,7 @@ namespace GpdsWebServicesHostHandler.Fenvato.WebServices.PasswordMaintenanceServ
     [DebuggerStepThroughAttribute()]
     [DesignerCategoryAttribute("code")]
     [XmlTypeAttribute(AnonymousType=true, Namespace="http://www.elsavan.com/tds/serviceexchange/PasswordMaintenanceService")]
-    public class PasswordMaintenanceServiceResponse : SOAResponse {
+    public partial class PasswordMaintenanceServiceResponse : SOAResponse {
         
         private PasswordMaintenanceResultItem[] resultsField;
         
