@@ -52,8 +52,8 @@ namespace PrintManagerHost
                 Devices.Add(section.SectionName, driver);
                 _ordinals.Add(driver, Convert.ToInt32(section.GetElementValue("Ordinal")));
                 PrintEvents(driver, section.SectionName);
-                driver.WriteCompleted += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, e.HostAnswerback);
-                driver.WriteFailed += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, e.HostAnswerback);
+                driver.WriteCompleted += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, HostAnswerback.Success);
+                driver.WriteFailed += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, HostAnswerback.Fail);
                 _out.WriteLine($"device {section.SectionName}: ordinal {_ordinals[driver]}, {driver.DetailedDescription}, {driver.Status}");
             }
         }
@@ -147,6 +147,10 @@ namespace PrintManagerHost
             driver.WriteDataAsync(host.ConfiguredName, data.Data, data.Data.Length, data.DocumentId, data.HostDataIsIncomplete, data.TcnReference ?? string.Empty, data.ClientID);
         }
 
+        /// <summary>
+        /// Hands the device's result to the host the job came from, as the host's answer (Success
+        /// or Fail) with the job's TCN.
+        /// </summary>
         private void Finalize(IFenvatoDeviceDriverInterface driver, string hostName, AnswerBack answerBack, HostAnswerback hostAnswerback)
         {
             IFenvatoHostHandler host;
@@ -154,14 +158,7 @@ namespace PrintManagerHost
             {
                 return;
             }
-            if (answerBack != null)
-            {
-                host.FinalizeTransaction(_ordinals[driver], answerBack, driver.ShortName);
-            }
-            else
-            {
-                host.FinalizeTransaction(_ordinals[driver], hostAnswerback, driver.ShortName);
-            }
+            host.FinalizeTransaction(_ordinals[driver], new AnswerBack { HostAnswerBack = hostAnswerback, TcnNumber = answerBack?.TcnNumber }, driver.ShortName);
         }
 
         private IEnumerable<PrintManagerConfigurationSection> Sections(string file, string group)
