@@ -27,6 +27,7 @@ namespace PrintManagerHost
         private readonly string _folder;
         private readonly TextWriter _out;
         private readonly Dictionary<IFenvatoDeviceDriverInterface, int> _ordinals = new Dictionary<IFenvatoDeviceDriverInterface, int>();
+        private readonly Dictionary<IFenvatoDeviceDriverInterface, string> _tcns = new Dictionary<IFenvatoDeviceDriverInterface, string>();
 
         /// <summary>
         /// Devices by section name.
@@ -54,6 +55,7 @@ namespace PrintManagerHost
                 PrintEvents(driver, section.SectionName);
                 driver.WriteCompleted += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, HostAnswerback.Success);
                 driver.WriteFailed += (s, e) => Finalize(driver, e.OriginatingHost, e.AnswerBack, HostAnswerback.Fail);
+                driver.AsyncDataFromDevice += (s, e) => Reply(driver, e);
                 _out.WriteLine($"device {section.SectionName}: ordinal {_ordinals[driver]}, {driver.DetailedDescription}, {driver.Status}");
             }
         }
@@ -144,12 +146,32 @@ namespace PrintManagerHost
                 _out.WriteLine($"{host.ConfiguredName}: no device for ordinal {data.TargetOrdinal}");
                 return;
             }
+            _tcns[driver] = data.TcnReference;
             driver.WriteDataAsync(host.ConfiguredName, data.Data, data.Data.Length, data.DocumentId, data.HostDataIsIncomplete, data.TcnReference ?? string.Empty, data.ClientID);
         }
 
         /// <summary>
+        /// Hands the device's reply to a job (the ATB printers answer this way) to the host the job
+        /// came from.
+        /// </summary>
+        private void Reply(IFenvatoDeviceDriverInterface driver, DeviceData reply)
+        {
+            IFenvatoHostHandler host;
+            if (reply.OriginatingHost != null && Hosts.TryGetValue(reply.OriginatingHost, out host))
+            {
+                host.FinalizeTransaction(_ordinals[driver], reply.Data, driver.ShortName, reply.TcnReference ?? Tcn(driver));
+            }
+        }
+
+        private string Tcn(IFenvatoDeviceDriverInterface driver)
+        {
+            string tcn;
+            return _tcns.TryGetValue(driver, out tcn) ? tcn : null;
+        }
+
+        /// <summary>
         /// Hands the device's result to the host the job came from, as the host's answer (Success
-        /// or Fail) with the job's TCN.
+        /// or Fail) with the job's TCN (the device's, else the one the job was sent with).
         /// </summary>
         private void Finalize(IFenvatoDeviceDriverInterface driver, string hostName, AnswerBack answerBack, HostAnswerback hostAnswerback)
         {
@@ -158,7 +180,7 @@ namespace PrintManagerHost
             {
                 return;
             }
-            host.FinalizeTransaction(_ordinals[driver], new AnswerBack { HostAnswerBack = hostAnswerback, TcnNumber = answerBack?.TcnNumber }, driver.ShortName);
+            host.FinalizeTransaction(_ordinals[driver], new AnswerBack { HostAnswerBack = hostAnswerback, TcnNumber = answerBack?.TcnNumber ?? Tcn(driver) }, driver.ShortName);
         }
 
         private IEnumerable<PrintManagerConfigurationSection> Sections(string file, string group)
