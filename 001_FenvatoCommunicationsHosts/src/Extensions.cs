@@ -5,7 +5,7 @@ namespace Fenvato.Communications.Hosts
     /// <summary>
     /// Additional Core Extensions
     /// </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// Gets the secure version of a string.

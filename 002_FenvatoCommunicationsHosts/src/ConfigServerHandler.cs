@@ -500,7 +500,7 @@ namespace Fenvato.Communications.Hosts
             {
                 return;
             }
-            BOOTPConfigurationInfo info = ParseIpcsResponse(e.Data);
+            BOOTPConfigurationInfo info = ParseIpcsResponse(fragmentedResponse);
             bConfigured = true;
             if (info != null)
             {
@@ -862,7 +862,7 @@ namespace Fenvato.Communications.Hosts
 
     #region Helper methods
 
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         ///     Return the starting index of sublist in list.
