@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
 using System.Threading;
-using PrintAssist;
+using Fenvato.Printing;
 using Fenvato.PrintManager.DataScope.ViewModels;
 
 namespace Fenvato.PrintManager.DataScope {
@@ -26,7 +26,7 @@ namespace Fenvato.PrintManager.DataScope {
             hostThread.Join();
         }
 
-        public void NotifyToDataScope(PrintAssist.TraceData e) {
+        public void NotifyToDataScope(TraceData e) {
             _printManagerDatascopeViewModel.OnDataScopeRecieved(e);
         }
 

@@ -3,6 +3,7 @@ namespace Fenvato.PrintManager.DataScope.Converters
     using System;
     using System.Globalization;
     using System.Windows.Data;
+    using Fenvato.PrintManager.Common;
 
     /// <summary>
     /// Converts the Trace Type into a string.

@@ -19,6 +19,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
     using System.Windows.Threading;
     using Common;
     using Common.Common.Resources.Languages;
+    using LanguageResources = Common.Common.Resources.Languages.Resources;
     using Logging;
     using Microsoft.ApplicationInsights.DataContracts;
     using ServiceControllerWcfService;
@@ -91,7 +92,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
             try
             {
                 //Global Mutex for Shared Resource
-                _instanceMutex = new Mutex(true, Resources.TITLE_GPM_SERVICE_MONITOR, out bool createdNew);
+                _instanceMutex = new Mutex(true, LanguageResources.TITLE_GPM_SERVICE_MONITOR, out bool createdNew);
                 //Already Same Application is Running
                 if (!createdNew)
                 {
@@ -115,7 +116,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                     {
                         Icon = _startIcon,
                         Visible = true,
-                        Text = Resources.TITLE_GPM_SERVICE_MONITOR
+                        Text = LanguageResources.TITLE_GPM_SERVICE_MONITOR
                     };
                     _appIcon.DoubleClick += OnServiceStatusClick;
 
@@ -174,14 +175,14 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
         private void OnCurrentDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
         {
             Logger.Error("DispatcherUnhandledException " + e.Exception);
-            NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, Resources.MESSAGE_FATAL_DIPATCHER_ERROR_IN_APPLICATION);
+            NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, LanguageResources.MESSAGE_FATAL_DIPATCHER_ERROR_IN_APPLICATION);
         }
 
         //Handle any(Special case) in untouched exception which may cause application crash
         private void OnCurrentDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             Logger.Error("DispatcherUnhandledException " + e.ExceptionObject);
-            NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, Resources.MESSAGE_FATAL_DOMAIN_ERROR_IN_APPLICATION);
+            NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, LanguageResources.MESSAGE_FATAL_DOMAIN_ERROR_IN_APPLICATION);
         }
 
         private void OnTimerTick(object sender, EventArgs e)
@@ -234,7 +235,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
             {
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error(ex.Message + " " + ex.InnerException);
-                NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, Resources.MESSAGE_ERROR_STARTING_PRINT_MANAGER_STATUS);
+                NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError, LanguageResources.MESSAGE_ERROR_STARTING_PRINT_MANAGER_STATUS);
             }
         }
 
@@ -256,14 +257,14 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 _appIcon.Icon = _startIcon;
 
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceStarted,
-                    string.Format(Resources.MESSAGE_SERVICE_STARTED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
+                    string.Format(LanguageResources.MESSAGE_SERVICE_STARTED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
             }
             catch (FaultException<ServiceFaultException> ex)
             {
                 Logger.Error(ex.Detail.ErrorDetails);
                 DisableMenuItem();
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
+                    LanguageResources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
             }
             catch (Exception ex)
             {
@@ -271,7 +272,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 Logger.Error(ex.Message + " " + ex.InnerException);
                 DisableMenuItem();
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                Resources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
+                LanguageResources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
             }
         }
 
@@ -293,20 +294,20 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 }
 
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceStopped,
-                    string.Format(Resources.MESSAGE_SERVICE_STOPPED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
+                    string.Format(LanguageResources.MESSAGE_SERVICE_STOPPED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
             }
             catch (FaultException<ServiceFaultException> ex)
             {
                 Logger.Error(ex.Detail.ErrorDetails);
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_ERROR_STOPPING_SERVICE);
+                    LanguageResources.MESSAGE_ERROR_STOPPING_SERVICE);
             }
             catch (Exception ex)
             {
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error(ex.Message + " " + ex.InnerException);
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_ERROR_STOPPING_SERVICE);
+                    LanguageResources.MESSAGE_ERROR_STOPPING_SERVICE);
             }
         }
 
@@ -315,8 +316,8 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
             try
             {
                 // Any answer other than Yes leaves the service untouched.
-                if (MessageBox.Show(Resources.PROMPT_GPM_SERVICE_RESTART,
-                    Resources.TITLE_PRINT_MANAGER_STATUS, MessageBoxButton.YesNo) != MessageBoxResult.Yes)
+                if (MessageBox.Show(LanguageResources.PROMPT_GPM_SERVICE_RESTART,
+                    LanguageResources.TITLE_PRINT_MANAGER_STATUS, MessageBoxButton.YesNo) != MessageBoxResult.Yes)
                     return;
 
                 // GPMReset.exe is expected beside this executable. It is started hidden and not
@@ -333,7 +334,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 Logger.Error(ex.Detail.ErrorDetails);
                 DisableMenuItem();
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
+                    LanguageResources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
             }
             catch (Exception ex)
             {
@@ -341,7 +342,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 Logger.Error(ex.Message + " " + ex.InnerException);
                 DisableMenuItem();
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
+                    LanguageResources.MESSAGE_UNABLE_TO_RESTART_SERVICE);
             }
         }
 
@@ -475,7 +476,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 DisableMenuItem();
 
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_ERROR_STARTING_WCF_SERVICE);
+                    LanguageResources.MESSAGE_ERROR_STARTING_WCF_SERVICE);
             }
             catch (Exception ex)
             {
@@ -483,7 +484,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 Logger.Error(ex.Message);
                 DisableMenuItem();
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                    Resources.MESSAGE_ERROR_STARTING_WCF_SERVICE);
+                    LanguageResources.MESSAGE_ERROR_STARTING_WCF_SERVICE);
             }
 
         }
@@ -535,14 +536,14 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
             {
                 Logger.Error(ex.Detail.ErrorDetails);
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-               Resources.MESSAGE_SERVICE_CANT_BE_STARTED);
+               LanguageResources.MESSAGE_SERVICE_CANT_BE_STARTED);
             }
             catch (Exception ex)
             {
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error(ex.Message + " " + ex.InnerException);
                 NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceError,
-                   Resources.MESSAGE_SERVICE_CANT_BE_STARTED);
+                   LanguageResources.MESSAGE_SERVICE_CANT_BE_STARTED);
                 // Any failure other than a service fault here ends the application.
                 Current.Shutdown();
             }
@@ -554,46 +555,46 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
         {
             var menu = new ContextMenuStrip();
 
-            _statusItem = new ToolStripMenuItem(Resources.LABEL_SERVICE_STATUS)
+            _statusItem = new ToolStripMenuItem(LanguageResources.LABEL_SERVICE_STATUS)
             {
-                ToolTipText = Resources.TOOLTIP_SERVICE_STATUS
+                ToolTipText = LanguageResources.TOOLTIP_SERVICE_STATUS
             };
             _statusItem.Click += OnServiceStatusClick;
             menu.Items.Add(_statusItem);
 
             menu.Items.Add("-");
 
-            _startItem = new ToolStripMenuItem(Resources.LABEL_START)
+            _startItem = new ToolStripMenuItem(LanguageResources.LABEL_START)
             {
-                ToolTipText = Resources.TOOLTIP_START
+                ToolTipText = LanguageResources.TOOLTIP_START
             };
             _startItem.Click += OnStartServiceClick;
             menu.Items.Add(_startItem);
 
             menu.Items.Add("-");
 
-            _stopItem = new ToolStripMenuItem(Resources.LABEL_STOP)
+            _stopItem = new ToolStripMenuItem(LanguageResources.LABEL_STOP)
             {
-                ToolTipText = Resources.TOOLTIP_STOP
+                ToolTipText = LanguageResources.TOOLTIP_STOP
             };
             _stopItem.Click += OnStopServiceClick;
             menu.Items.Add(_stopItem);
 
             menu.Items.Add("-");
 
-            _restartItem = new ToolStripMenuItem(Resources.LABEL_RESTART)
+            _restartItem = new ToolStripMenuItem(LanguageResources.LABEL_RESTART)
             {
-                ToolTipText = Resources.TOOLTIP_RESTART
+                ToolTipText = LanguageResources.TOOLTIP_RESTART
             };
             _restartItem.Click += OnRestartItemClick;
             menu.Items.Add(_restartItem);
 
             menu.Items.Add("-");
 
-            _helpItem = new ToolStripMenuItem(Resources.LABEL_HELP);
-            var aboutHelpItem = new ToolStripMenuItem(Resources.LABEL_ABOUT){ ToolTipText = Resources.TOOLTIP_ABOUT };
+            _helpItem = new ToolStripMenuItem(LanguageResources.LABEL_HELP);
+            var aboutHelpItem = new ToolStripMenuItem(LanguageResources.LABEL_ABOUT){ ToolTipText = LanguageResources.TOOLTIP_ABOUT };
             aboutHelpItem.Click += OnHelpClick;
-            var helpOnlineMenuItem = new ToolStripMenuItem(Resources.LABEL_GPM_NET_HELP) { ToolTipText = Resources.TOOLTIP_GPM_NET_HELP };
+            var helpOnlineMenuItem = new ToolStripMenuItem(LanguageResources.LABEL_GPM_NET_HELP) { ToolTipText = LanguageResources.TOOLTIP_GPM_NET_HELP };
             helpOnlineMenuItem.Click += OnGpmNetHelpClick;
             _helpItem.DropDown.Items.Add(aboutHelpItem);
             _helpItem.DropDown.Items.Add(helpOnlineMenuItem);
@@ -601,9 +602,9 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
 
             menu.Items.Add("-");
 
-            _closeItem = new ToolStripMenuItem(Resources.LABEL_EXIT)
+            _closeItem = new ToolStripMenuItem(LanguageResources.LABEL_EXIT)
             {
-                ToolTipText = Resources.TOOLTIP_EXIT
+                ToolTipText = LanguageResources.TOOLTIP_EXIT
             };
             _closeItem.Click += OnExitServiceClick;
             menu.Items.Add(_closeItem);
@@ -672,7 +673,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 {
                     SetStopServiceItem();
                     NotifyServiceStatus(StatusNotificationType.System, ServiceStatus.ServiceStopped,
-                        string.Format(Resources.MESSAGE_SERVICE_STOPPED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
+                        string.Format(LanguageResources.MESSAGE_SERVICE_STOPPED, DateTime.Now.ToString(CultureInfo.InvariantCulture)));
                 }
                 else if (status == ServiceControllerStatus.Running)
                 {
