@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -40,16 +41,13 @@ namespace Fenvato.PrintManager.Tests
         }
 
         [Fact]
-        public void PlainTextFetchIsParsedIntoIpcServersAndGtids()
+        public void ExampleFetchesAndPrintsTheConfigurationInPlainTextMode()
         {
             using (var server = new LcnConfigServer(new[] { "10.1.2.3", "10.1.2.4" }, 3001, new[] { "0A0B0C0D", "1A2B3C4D" }))
             {
-                BOOTPConfigurationInfo config = Fetch(handler, server.Port);
-
+                Assert.Equal("Client ID: CID123\nIPC servers: 10.1.2.3, 10.1.2.4 port 3001\nGTID: 0A0B0C0D\nGTID: 1A2B3C4D\n",
+                    RunExample("plain 127.0.0.1 " + server.Port + " CID123", 0));
                 Assert.Equal("CID123", server.LastClientId);
-                Assert.Equal(new[] { "10.1.2.3", "10.1.2.4" }, config.ipcList);
-                Assert.Equal("3001", config.ipcPort);
-                Assert.Equal(new[] { "0A0B0C0D", "1A2B3C4D" }, Array.ConvertAll(config.gtidList, g => g.ToString()));
             }
         }
 
@@ -80,17 +78,36 @@ namespace Fenvato.PrintManager.Tests
             Assert.Equal(ConfigurationErrors.Timeout, FetchError(other, SilentUdpPort(), 300));
         }
 
-        internal static BOOTPConfigurationInfo Fetch(ConfigServerHandler handler, int port)
+        /// <summary>
+        /// Runs examples/LcnConfigFetch as a process of its own and returns what it printed. It runs from a
+        /// copy in a temp folder whose LcnConfigFetch.exe.config points the tunnel's "SSL Server Address"/
+        /// "SSL Server Port" at the proxy (ElsavanSSLPlugin.dll is loaded from the program's own folder;
+        /// the other assemblies come from the tests' folder through MONO_PATH).
+        /// </summary>
+        internal static string RunExample(string arguments, int proxyPort)
         {
-            BOOTPConfigurationInfo config = null;
-            var done = new ManualResetEventSlim();
-            EventHandler<ConfigServerHandler.ConfigEventArgs> onConfig = (s, e) => { config = e.Config; done.Set(); };
-            handler.ConfigReceived += onConfig;
-            handler.GetConfigurationAsync("CID123", null, null, IPAddress.Loopback, port, 0, 5000);
-            done.Wait(10000);
-            handler.ConfigReceived -= onConfig;
-            Assert.NotNull(config);
-            return config;
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                File.Copy(Path.Combine(bin, "LcnConfigFetch.exe"), Path.Combine(folder, "LcnConfigFetch.exe"));
+                File.Copy(Path.Combine(bin, "ElsavanSSLPlugin.dll"), Path.Combine(folder, "ElsavanSSLPlugin.dll"));
+                File.WriteAllText(Path.Combine(folder, "LcnConfigFetch.exe.config"), "<configuration><appSettings><add key=\"SSL Server Address\" value=\"localhost\" />"
+                    + "<add key=\"SSL Server Port\" value=\"" + proxyPort + "\" /></appSettings></configuration>");
+                var info = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "LcnConfigFetch.exe") + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+                info.EnvironmentVariables["MONO_PATH"] = bin;
+                using (var process = Process.Start(info))
+                {
+                    string output = process.StandardOutput.ReadToEnd();
+                    Assert.True(process.WaitForExit(30000));
+                    return output;
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         internal static ConfigurationErrors? FetchError(ConfigServerHandler handler, int port, int timeout)
