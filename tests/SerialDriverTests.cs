@@ -7,22 +7,21 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using AtbPrinter;
-using Fenvato.PrintManager.ApolloATBDriver;
 using Fenvato.PrintManager.ATBDriver;
 using Fenvato.PrintManager.Common;
 using Fenvato.PrintManager.DeviceDrivers;
 using Fenvato.PrintManager.Logging;
-using Fenvato.PrintManager.OPTATDriver;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
+using PrintManagerHost;
 using Xunit;
 
 namespace Fenvato.PrintManager.Tests
 {
     /// <summary>
-    /// The serial ticket drivers print through a socat pty pair to the stand-in printer. The test
-    /// process needs LD_PRELOAD=out/libptymodem.so (see README, .ci/run).
+    /// The serial ticket drivers print from the example host through a socat pty pair to the
+    /// stand-in printer. The test process needs LD_PRELOAD=out/libptymodem.so (see README, .ci/run).
     /// </summary>
     public class SerialDriverTests
     {
@@ -33,21 +32,17 @@ namespace Fenvato.PrintManager.Tests
         {
             using (var cable = new SerialCable())
             using (var printer = new Printer(cable.PrinterEnd, false))
-            using (var driver = new ApolloATBDeviceDriver(cable.Config("Fenvato.PrintManager.ApolloATBDriver.dll", "None")))
+            using (var host = new PluginHost(cable.Folder(cable.Config("Fenvato.PrintManager.ApolloATBDriver.dll", "None")), TextWriter.Null))
             {
-                DeviceWriteSuccessEventArgs completed = null;
-                var done = new ManualResetEventSlim();
-                driver.WriteCompleted += (s, e) => { completed = e; done.Set(); };
                 var served = Task.Run(() => printer.ServeOne(10000));
 
-                driver.WriteDataAsync("HOST1", Ticket, Ticket.Length);
+                var completed = Assert.IsType<DeviceWriteSuccessEventArgs>(host.Print("Device", cable.TicketFile));
 
-                Assert.True(done.Wait(10000));
                 Assert.Equal(Ticket, served.Result);
                 Assert.Equal(Ticket.Concat(new byte[] { 0x03 }), printer.LastFrame);
-                Assert.Equal("HOST1", completed.OriginatingHost);
+                Assert.Equal(PluginHost.Name, completed.OriginatingHost);
                 Assert.Equal(HostAnswerback.NO_ERROR, completed.HostAnswerback);
-                Assert.Equal(DeviceStatusType.READY, driver.Status);
+                Assert.Equal(DeviceStatusType.READY, host.Devices["Device"].Status);
             }
         }
 
@@ -56,24 +51,19 @@ namespace Fenvato.PrintManager.Tests
         {
             using (var cable = new SerialCable())
             using (var printer = new Printer(cable.PrinterEnd, true))
-            using (var driver = new ElsavanATB2DeviceDriver(cable.Config("Fenvato.PrintManager.ElsavanATBDriver.dll", "Hardware")))
+            using (var host = new PluginHost(cable.Folder(cable.Config("Fenvato.PrintManager.ElsavanATBDriver.dll", "Hardware")), TextWriter.Null))
             {
-                DeviceData reply = null;
-                var done = new ManualResetEventSlim();
-                driver.AsyncDataFromDevice += (s, e) => { reply = e; done.Set(); };
                 var served = Task.Run(() => printer.ServeOne(10000));
 
-                driver.WriteDataAsync("HOST1", Ticket, Ticket.Length, tcnreference: "TCN1");
+                var reply = Assert.IsType<DeviceData>(host.Print("Device", cable.TicketFile));
 
-                Assert.True(done.Wait(10000));
                 Assert.Equal(Ticket, served.Result);
                 var lrc = (byte)(Ticket.Aggregate((byte)0, (c, b) => (byte)(c ^ b)) ^ 0x03);
                 Assert.Equal(new byte[] { 0x02 }.Concat(Ticket).Concat(new byte[] { 0x03, lrc }), printer.LastFrame);
                 Assert.True(printer.LastAcked);
                 Assert.Equal("TATB 6 OK", Encoding.ASCII.GetString(reply.Data));
-                Assert.Equal("HOST1", reply.OriginatingHost);
-                Assert.Equal("TCN1", reply.TcnReference);
-                Assert.Equal(DeviceStatusType.Ready, driver.Status);
+                Assert.Equal(PluginHost.Name, reply.OriginatingHost);
+                Assert.Equal(DeviceStatusType.Ready, host.Devices["Device"].Status);
             }
         }
 
@@ -82,25 +72,17 @@ namespace Fenvato.PrintManager.Tests
         {
             using (var cable = new SerialCable())
             using (var printer = new Printer(cable.PrinterEnd, false))
+            using (var host = new PluginHost(cable.Folder(new NameValueCollection(cable.Config("Fenvato.PrintManager.OPTATDriver.dll", "None")) { { "Append Form Feed", "True" } }), TextWriter.Null))
             {
-                var config = cable.Config("Fenvato.PrintManager.OPTATDriver.dll", "None");
-                config.Add("Append Form Feed", "True");
-                using (var driver = new OPTATDeviceDriver(config))
-                {
-                    DeviceWriteSuccessEventArgs completed = null;
-                    var done = new ManualResetEventSlim();
-                    driver.WriteCompleted += (s, e) => { completed = e; done.Set(); };
-                    var served = Task.Run(() => printer.ServeOne(10000));
+                var served = Task.Run(() => printer.ServeOne(10000));
 
-                    driver.WriteDataAsync("HOST1", Ticket, Ticket.Length);
+                var completed = Assert.IsType<DeviceWriteSuccessEventArgs>(host.Print("Device", cable.TicketFile));
 
-                    Assert.True(done.Wait(10000));
-                    Assert.Equal(Ticket.Concat(new byte[] { 0x0C }), served.Result);
-                    Assert.Equal(new byte[] { 0x02 }.Concat(Ticket).Concat(new byte[] { 0x0C, 0x03 }), printer.LastFrame);
-                    Assert.Equal("HOST1", completed.OriginatingHost);
-                    Assert.Equal(HostAnswerback.NO_ERROR, completed.HostAnswerback);
-                    Assert.Equal(DeviceStatusType.Ready, driver.Status);
-                }
+                Assert.Equal(Ticket.Concat(new byte[] { 0x0C }), served.Result);
+                Assert.Equal(new byte[] { 0x02 }.Concat(Ticket).Concat(new byte[] { 0x0C, 0x03 }), printer.LastFrame);
+                Assert.Equal(PluginHost.Name, completed.OriginatingHost);
+                Assert.Equal(HostAnswerback.NO_ERROR, completed.HostAnswerback);
+                Assert.Equal(DeviceStatusType.Ready, host.Devices["Device"].Status);
             }
         }
 
@@ -159,6 +141,19 @@ namespace Fenvato.PrintManager.Tests
                     { "Driver", driver },
                     { "Port", DriverEnd + ",9600,8,None,One," + flow }
                 };
+            }
+
+            public string TicketFile => Path.Combine(_dir, "ticket");
+
+            // Driver.Config with the settings as section "Device", and the ticket.
+            public string Folder(NameValueCollection config)
+            {
+                File.WriteAllText(Path.Combine(_dir, "Driver.Config"), "<configuration><configSections><sectionGroup name=\"DeviceDrivers\"><section name=\"Device\" type=\""
+                    + typeof(Configuration.PrintManagerConfigurationSection).AssemblyQualifiedName + "\" /></sectionGroup></configSections>"
+                    + "<DeviceDrivers><Device>" + string.Concat(config.AllKeys.Select(k => $"<add key=\"{k}\" value=\"{config[k]}\" />"))
+                    + "</Device></DeviceDrivers></configuration>");
+                File.WriteAllBytes(TicketFile, Ticket);
+                return _dir;
             }
 
             public void Dispose()
