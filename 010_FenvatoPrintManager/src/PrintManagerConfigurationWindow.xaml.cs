@@ -451,6 +451,7 @@ namespace Fenvato.PrintManager
                                 Convert.ToString(configPropertyValuesCollection["Service Address"]));
                         this._hostHandler.PropertyChanged -= this.OnHostPropertyChanged;
                         this._hostHandler.PropertyChanged += this.OnHostPropertyChanged;
+                        this._connectivityHandler = new ConnectivityHandler(PropertyConstants.LCN_CON_SSL, string.Empty);
                         this.connectivityPropertyGrid.Visibility = Visibility.Hidden;
                         break;
                 }
@@ -615,12 +616,12 @@ namespace Fenvato.PrintManager
                 var configuredIsOVPNEnabled = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
 
                 // A stored InternalSSLSupport of "true", or no value at all, means SSL; any other
-                // value means VPN. A missing value also sets isBlackListed, so the key is appended
-                // below instead of updated. For NPG handlers the value read is empty, so they take
-                // the SSL path.
+                // value means VPN. A missing value on an LCN host also sets isBlackListed, so the
+                // key is appended below instead of updated. For NPG handlers the value read is
+                // empty, so they take the SSL path and get no such key.
                 if (configuredIsOVPNEnabled == "true" || string.IsNullOrEmpty(configuredIsOVPNEnabled))
                 {
-                    if (string.IsNullOrEmpty(configuredIsOVPNEnabled))
+                    if (string.IsNullOrEmpty(configuredIsOVPNEnabled) && this._hostHandler.HandlerType == HostHandlerType.LCN)
                     {
                         isBlackListed = true;
                     }
@@ -812,12 +813,15 @@ namespace Fenvato.PrintManager
                 }
 
                 this.IsHostApplyEnabled = false;
-                this._applyingChanges = false;
                 this._applyingConnChanges = false;
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.Message);
+            }
+            finally
+            {
+                this._applyingChanges = false;
             }
         }
 
@@ -1323,14 +1327,15 @@ namespace Fenvato.PrintManager
                     // Puts back the selection that PopulateDrivers reset to the first row.
                     this.lbxDeviceDrivers.SelectedIndex = index;
                 }
-
-                this._applyingChanges = false;
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.Message);
             }
-
+            finally
+            {
+                this._applyingChanges = false;
+            }
         }
 
         /// <summary>
@@ -2341,6 +2346,8 @@ namespace Fenvato.PrintManager
             if (editConfigurationPDFWindow.IsChangesMade)
             {
                 this._hasChanges = true;
+                // The edit window rewrote Driver.Config: reopen it, as after adding a device.
+                this.OnAddNewDevice(this, e);
             }
         }
 

@@ -137,6 +137,9 @@ namespace WizardApplication
                     PrintManagerConfigurationSection ps = (PrintManagerConfigurationSection)_driverConfig.GetSection("DeviceDrivers/" + section);
                     string xmlString = ps.SectionInformation.GetRawXml();
                     var driverSettings = GetNameValueCollectionFromXml(xmlString);
+                    // The save writes these back, so they start from the stored values.
+                    MainView.GetInstance.PDFPrinter.UsePDFDefaultPrinter = Convert.ToBoolean(driverSettings["DefaultPrinter"]);
+                    MainView.GetInstance.PDFPrinter.UsePDFLineFeeder = Convert.ToBoolean(driverSettings["IgnoreLineFeeder"]);
                     // NameValueCollection matches keys case-insensitively by default, so
                     // "Pagesettings" here finds the "PageSettings" key that AddPDFConfiguration
                     // writes. GetValues returns every value stored under that key, and only the
@@ -581,14 +584,14 @@ namespace WizardApplication
             if (deviceDriversGroup != null)
             {
                 var deviceDriverSections = deviceDriversGroup.Sections;
-                pmc.SectionName = sectionName;
+                pmc.SectionName = itineraryDriverSection.SectionName;
                 pmc.Instances = itineraryDriverSection.Instances;
-                pmc.SectionName = sectionName;
+                pmc.SectionName = itineraryDriverSection.SectionName;
                 // Removing and re-adding replaces any existing section of this name, so only the
                 // keys added above remain in it.
-                deviceDriverSections.Remove(sectionName);
+                deviceDriverSections.Remove(itineraryDriverSection.SectionName);
                 itineraryDriverSection.SectionInformation.ForceSave = true;
-                deviceDriverSections.Add(sectionName, pmc);
+                deviceDriverSections.Add(itineraryDriverSection.SectionName, pmc);
                 // With forceSaveAll set to true, every section is written, including ones that
                 // were not modified.
                 config.Save(ConfigurationSaveMode.Minimal, true);

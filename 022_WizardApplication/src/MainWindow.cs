@@ -820,6 +820,11 @@ namespace WizardApplication
 
         private void HandleCloseWindow(object sender, RoutedEventArgs e)
         {
+            // On the finish page the device is already in Driver.config: the caller reloads.
+            if (_whereWeAre == PageStatus.Finish)
+            {
+                this.OnAddNew(new RoutedEventArgs());
+            }
             Close();
         }
         #endregion
