@@ -1,13 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using Fenvato.PrintManager.Common;
 using Fenvato.PrintManager.HostHandlers.Interfaces;
-using Fenvato.PrintManager.NullDriver;
 using GpdsServer;
+using PrintManagerHost;
 using Xunit;
 using GpdsHandler = Fenvato.Communications.Hosts.GpdsWebServicesHostHandler;
 
@@ -15,45 +15,41 @@ namespace Fenvato.PrintManager.Tests
 {
     /// <summary>
     /// The GPDS host handler against the GPDS and notification gateway stand-ins, joined to NULL
-    /// drivers the way the print manager service does: host data goes to the driver of its
-    /// ordinal, the driver's result back to the handler.
+    /// devices (ordinals 1 and 2) by the example host from a Host.Config and a Driver.Config.
     /// </summary>
     public class GpdsHostHandlerTests : IDisposable
     {
         private readonly GpdsServiceStandIn _services = new GpdsServiceStandIn();
         private readonly NotificationGatewayStandIn _gateway = new NotificationGatewayStandIn();
         private readonly string _clientId = "T" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpperInvariant();
-        private readonly List<Tuple<int, string>> _printed = new List<Tuple<int, string>>();
-        private GpdsHandler _handler;
+        private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        private readonly StringWriter _output = new StringWriter();
+        private IDisposable _started;
 
-        private GpdsHandler Start(HostAnswerback result = HostAnswerback.Success, string tempName = null)
+        private NameValueCollection Settings(string tempName) => new NameValueCollection
         {
-            _handler = new GpdsHandler(new NameValueCollection
-            {
-                { "Type", "NPG" },
-                { "Assembly", "GpdsWebServicesHostHandler.dll" },
-                { "ClientID", _clientId },
-                { "Service Address", _services.BaseAddress },
-                { "NotifyProxyServerAddress", "127.0.0.1" },
-                { "NotifyProxyServerPort", _gateway.Port.ToString() },
-                { "TempName", tempName },
-            });
-            foreach (var ordinal in new[] { 1, 2 })
-            {
-                var driver = new NULLDeviceDriver(new NameValueCollection { { "Ordinal", ordinal.ToString() } });
-                // A written job counts as printed; the host answers with a host answerback.
-                driver.WriteCompleted += (s, e) => _handler.FinalizeTransaction(ordinal, result, driver.ShortName);
-                _handler.AsyncDataFromHost += (s, e) =>
-                {
-                    if (e.TargetOrdinal == ordinal)
-                    {
-                        lock (_printed) _printed.Add(Tuple.Create(ordinal, Encoding.ASCII.GetString(e.Data)));
-                        driver.WriteDataAsync("GPDS", e.Data, e.Data.Length, e.DocumentId, false, e.TcnReference, e.ClientID);
-                    }
-                };
-            }
-            _handler.SetValidOrdinals(new[] { 1, 2 });
-            return _handler;
+            { "Type", "NPG" }, { "Assembly", "GpdsWebServicesHostHandler.dll" }, { "ClientID", _clientId }, { "Service Address", _services.BaseAddress },
+            { "NotifyProxyServerAddress", "127.0.0.1" }, { "NotifyProxyServerPort", _gateway.Port.ToString() }, { "TempName", tempName },
+        };
+
+        private PluginHost StartHost(string tempName = "")
+        {
+            WriteConfig("Driver.Config", "DeviceDrivers", new[] { "1", "2" }.Select(o =>
+                ("NULL-" + o, new NameValueCollection { { "Type", "NULL" }, { "Ordinal", o }, { "Driver", "Fenvato.PrintManager.NULLDriver.dll" } })).ToArray());
+            WriteConfig("Host.Config", "HostHandlers", ("GPDS", Settings(tempName)));
+            var host = new PluginHost(_folder, _output);
+            _started = host;
+            host.Start();
+            return host;
+        }
+
+        private void WriteConfig(string file, string group, params (string Name, NameValueCollection Settings)[] sections)
+        {
+            const string type = "Fenvato.PrintManager.Configuration.PrintManagerConfigurationSection, Fenvato.PrintManager.Configuration";
+            File.WriteAllText(Path.Combine(_folder, file), $"<configuration><configSections><sectionGroup name=\"{group}\">"
+                + string.Concat(sections.Select(s => $"<section name=\"{s.Name}\" type=\"{type}\" />")) + $"</sectionGroup></configSections><{group}>"
+                + string.Concat(sections.Select(s => $"<{s.Name}>" + string.Concat(s.Settings.AllKeys.Select(k => $"<add key=\"{k}\" value=\"{s.Settings[k]}\" />")) + $"</{s.Name}>"))
+                + $"</{group}></configuration>");
         }
 
         private static bool WaitFor(Func<bool> condition)
@@ -70,37 +66,55 @@ namespace Fenvato.PrintManager.Tests
             lock (_services.Answerbacks) return _services.Answerbacks.Count;
         }
 
+        private bool Printed(string text) => _output.ToString().Contains(text);
+
         [Fact]
-        public void QueuedDocumentsReachTheDriverOfTheirOrdinalAndAreAnsweredBack()
+        public void QueuedDocumentsReachTheDeviceOfTheirOrdinalAndAreAnsweredBack()
         {
             string first = _services.Enqueue(_clientId + "002", "TICKET 1");
-            var handler = Start();
-            handler.ConnectAsync();
+            StartHost();
 
             // The account still has its temporary password: registration answers 401, the handler
             // sets its own password and reads the queues.
             Assert.True(WaitFor(() => AnswerbackCount() == 1));
             Assert.Contains(_clientId, _services.PasswordChanges);
-            Assert.Equal(Tuple.Create(2, "TICKET 1"), _printed.Single());
+            Assert.True(Printed("NULL-2 WriteCompleted OriginatingHost=GPDS"));
+            Assert.False(Printed("NULL-1 WriteCompleted"));
             var answerback = _services.Answerbacks[0];
             Assert.Equal(new[] { _clientId + "002", first, "A", "GOOD" }, new[] { answerback.QueueName, answerback.Tcn, answerback.ResponseCode, answerback.Text });
             // The next read found the queue empty (NOT_FOUND).
-            Assert.True(WaitFor(() => handler.GetStatusForOrdinal(2) == OrdinalQueueStates.Empty));
+            Assert.True(WaitFor(() => Printed("GPDS OrdinalStatusResponse Ordinal=2 Value=Empty")));
 
             // A notification names the ordinal of a new document.
             string second = _services.Enqueue(_clientId + "001", Encoding.ASCII.GetBytes("TICKET 2"));
             Assert.True(_gateway.Notify(_clientId, 1));
             Assert.True(WaitFor(() => AnswerbackCount() == 2));
-            Assert.Equal(Tuple.Create(1, "TICKET 2"), _printed.Last());
+            Assert.True(Printed("NULL-1 WriteCompleted OriginatingHost=GPDS"));
             Assert.Equal(second, _services.Answerbacks[1].Tcn);
             Assert.Equal(0, _services.Count(_clientId + "001"));
         }
 
         [Fact]
-        public void FailedPrintIsAnsweredBackAsFailureAndInhibitsTheQueue()
+        public void RefusedPasswordChangeReportsAccessDeniedAndReadsNoQueue()
         {
             _services.Enqueue(_clientId + "001", "TICKET");
-            var handler = Start(HostAnswerback.Fail);
+            var host = StartHost("not-the-temporary-password");
+
+            Assert.True(WaitFor(() => Printed("GPDS ConnectFailed Error=AccessDenied")));
+            Assert.Equal("Security Reset Required", host.Hosts["GPDS"].StatusText);
+            Assert.Empty(_services.PasswordChanges);
+            Assert.Equal(1, _services.Count(_clientId + "001"));
+        }
+
+        [Fact]
+        public void FailedPrintIsAnsweredBackAsFailureAndInhibitsTheQueue()
+        {
+            // The NULL device never fails: here the handler meets a device that does.
+            _services.Enqueue(_clientId + "001", "TICKET");
+            var handler = new GpdsHandler(Settings(null));
+            _started = handler;
+            handler.AsyncDataFromHost += (s, e) => handler.FinalizeTransaction(e.TargetOrdinal, HostAnswerback.Fail, "NULL");
+            handler.SetValidOrdinals(new[] { 1 });
             handler.ConnectAsync();
 
             Assert.True(WaitFor(() => AnswerbackCount() == 1));
@@ -109,27 +123,12 @@ namespace Fenvato.PrintManager.Tests
             Assert.Equal(OrdinalQueueStates.Inhibited, handler.GetStatusForOrdinal(1));
         }
 
-        [Fact]
-        public void RefusedPasswordChangeReportsAccessDeniedAndReadsNoQueue()
-        {
-            _services.Enqueue(_clientId + "001", "TICKET");
-            HostConnectErrorInfo error = null;
-            var handler = Start(tempName: "not-the-temporary-password");
-            handler.ConnectFailed += (s, e) => error = e;
-            handler.ConnectAsync();
-
-            Assert.True(WaitFor(() => error != null));
-            Assert.Equal(ConnectErrorResult.AccessDenied, error.Error);
-            Assert.Equal("Security Reset Required", handler.StatusText);
-            Assert.Empty(_services.PasswordChanges);
-            Assert.Equal(1, _services.Count(_clientId + "001"));
-        }
-
         public void Dispose()
         {
-            _handler?.Dispose();
+            _started?.Dispose();
             _gateway.Dispose();
             _services.Dispose();
+            Directory.Delete(_folder, true);
         }
     }
 }
