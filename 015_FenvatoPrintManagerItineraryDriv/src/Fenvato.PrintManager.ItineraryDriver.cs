@@ -1023,6 +1023,8 @@ namespace Fenvato.PrintManager.ItineraryDriver
             {
                 ApplicationInsights.Instance.LogException(new Microsoft.ApplicationInsights.DataContracts.ExceptionTelemetry(exp));
                 Logger.Error("WriteData() - Exception : ", exp);
+                _printingSuccess = false;
+                _printErrorMessage = exp.Message;
                 ApplicationInsights.Instance.LogEvent("Itinerary Ticket Status", new Dictionary<string, string> { { "Is Itinerary Ticket Printed?", "NO" }, { "Client ID", _itineraryClientId } });
             }
         }
