@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Management;
 using Microsoft.ApplicationInsights;
 using Microsoft.ApplicationInsights.DataContracts;
 using Microsoft.ApplicationInsights.Extensibility;
@@ -39,11 +41,18 @@ namespace Fenvato.PrintManager.Logging
         }
 
         /// <summary>
-        /// Records which printer a client's job went to.
+        /// Records the driver of each printer whose name holds printerName (WMI Win32_Printer),
+        /// with the client the job came from.
         /// </summary>
         public static void GetPrinterDriverInfo(string printerName, string clientId)
         {
-            Instance.LogEvent("Printer Driver", new Dictionary<string, string> { { "Printer", printerName }, { "Client ID", clientId } });
+            using (var searcher = new ManagementObjectSearcher("SELECT * from Win32_Printer WHERE Name LIKE '%" + printerName.Replace(@"\", @"\\").Replace("'", @"\'") + "%'"))
+            {
+                foreach (ManagementObject printer in searcher.Get())
+                {
+                    Instance.LogEvent("Printer Driver", new Dictionary<string, string> { { "Printer", Convert.ToString(printer["Name"]) }, { "Driver Name", Convert.ToString(printer["DriverName"]) }, { "Client ID", clientId } });
+                }
+            }
         }
     }
 }

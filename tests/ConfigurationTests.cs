@@ -30,6 +30,7 @@ namespace Fenvato.PrintManager.Tests
             Assert.Equal("7", read.GetElementValue("Ordinal"));
             Assert.Null(read.GetElementValue("Port"));
             Assert.Contains("<add key=\"Ordinal\" value=\"7\" />", File.ReadAllText(file));
+            File.Delete(file);
         }
     }
 }

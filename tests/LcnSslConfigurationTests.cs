@@ -3,15 +3,24 @@ using Xunit;
 
 namespace Fenvato.PrintManager.Tests
 {
-    public class LcnSslConfigurationTests
+    public class LcnSslConfigurationTests : System.IDisposable
     {
+        public LcnSslConfigurationTests()
+        {
+            SslTunnelProxy.TrustCertificate();
+        }
+
+        public void Dispose()
+        {
+            SslTunnelProxy.TrustCertificate(false);
+        }
+
         [Fact]
         public void ExampleFetchesAndPrintsTheConfigurationThroughTheSslPluginAndProxy()
         {
             using (var server = new LcnConfigServer(new[] { "10.1.2.3", "10.1.2.4" }, 3001, new[] { "0A0B0C0D", "1A2B3C4D" }))
             using (var proxy = new SslTunnelProxy("LCNUSER", "secret"))
             {
-                SslTunnelProxy.TrustCertificate();
                 Assert.Equal("Client ID: 00CID123\nIPC servers: 10.1.2.3, 10.1.2.4 port 3001\nGTID: 0A0B0C0D\nGTID: 1A2B3C4D\n",
                     LcnConfigurationTests.RunExample("ssl 127.0.0.1 " + server.Port + " 00CID123 LCNUSER secret", proxy.Port));
                 Assert.Equal("CID123", server.LastClientId);
@@ -24,7 +33,6 @@ namespace Fenvato.PrintManager.Tests
             using (var server = new LcnConfigServer(new[] { "10.1.2.3" }, 3001, new[] { "0A0B0C0D" }))
             using (var proxy = new SslTunnelProxy("LCNUSER", "secret"))
             {
-                SslTunnelProxy.TrustCertificate();
                 Assert.Equal("Configuration error: AccessDenied\n",
                     LcnConfigurationTests.RunExample("ssl 127.0.0.1 " + server.Port + " 00CID123 LCNUSER wrong", proxy.Port));
             }

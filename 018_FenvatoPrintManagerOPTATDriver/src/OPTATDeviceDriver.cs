@@ -63,19 +63,7 @@ namespace Fenvato.PrintManager.OPTATDriver
 
         public event EventHandler AcquiredOk;
 
-        protected virtual void OnAcquiredOk(EventArgs e)
-        {
-            var handler = AcquiredOk;
-            if (handler != null) handler(this, e);
-        }
-
         public event EventHandler AcquisitionFailed;
-
-        protected virtual void OnAcquisitionFailed(EventArgs e)
-        {
-            var handler = AcquisitionFailed;
-            if (handler != null) handler(this, e);
-        }
 
         public event EventHandler<DeviceWriteSuccessEventArgs> WriteCompleted;
 
@@ -103,27 +91,9 @@ namespace Fenvato.PrintManager.OPTATDriver
 
         public event EventHandler<DeviceData> AsyncDataFromDevice;
 
-        protected virtual void OnAsyncDataFromDevice(DeviceData e)
-        {
-            var handler = AsyncDataFromDevice;
-            if (handler != null) handler(this, e);
-        }
-
         public event EventHandler ReleasedOk;
 
-        protected virtual void OnReleasedOk(EventArgs e)
-        {
-            var handler = ReleasedOk;
-            if (handler != null) handler(this, e);
-        }
-
         public event EventHandler InitializeComplete;
-
-        protected virtual void OnInitializeComplete(EventArgs e)
-        {
-            var handler = InitializeComplete;
-            if (handler != null) handler(this, e);
-        }
 
         public event EventHandler<DeviceTestCompleteEventArgs> TestComplete;
 
@@ -131,10 +101,6 @@ namespace Fenvato.PrintManager.OPTATDriver
         {
             var handler = TestComplete;
             if (handler != null) handler(this, e);
-        }
-
-        public OPTATDeviceDriver()
-        {
         }
 
         public OPTATDeviceDriver(NameValueCollection configparams)

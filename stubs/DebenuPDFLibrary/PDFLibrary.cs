@@ -17,7 +17,7 @@ namespace DebenuPDFLibraryDLL1115
 
         public PDFLibrary(string dllFileName)
         {
-            dll = new LockedLibrary(dllFileName);
+            dll = new LockedLibrary();
             instanceID = Interlocked.Increment(ref lastInstanceID);
         }
 
@@ -60,13 +60,6 @@ namespace DebenuPDFLibraryDLL1115
         /// </summary>
         private sealed class LockedLibrary
         {
-            public LockedLibrary(string fileName)
-            {
-                FileName = fileName;
-            }
-
-            public string FileName { get; }
-
             public int DebenuPDFLibraryUseUnsafeContentStreams(int instanceID, int safetyLevel) => 0;
         }
     }

@@ -47,7 +47,6 @@ namespace GpdsServer
         /// <summary>The "Service Address" setting that points the handler here.</summary>
         public string BaseAddress => "http://127.0.0.1:" + Port;
         public List<Answerback> Answerbacks { get; } = new List<Answerback>();
-        public List<string> Registrations { get; } = new List<string>();
         public List<string> PasswordChanges { get; } = new List<string>();
         public Action<string> Log { get; set; } = s => { };
 
@@ -92,7 +91,7 @@ namespace GpdsServer
 
         public int Count(string queueName) => _queues.TryGetValue(queueName, out var queue) ? queue.Count : 0;
 
-        public string PasswordOf(string clientId) => _passwords.GetOrAdd(clientId, c => TemporaryPassword);
+        private string PasswordOf(string clientId) => _passwords.GetOrAdd(clientId, c => TemporaryPassword);
 
         private void Serve()
         {
@@ -218,10 +217,6 @@ namespace GpdsServer
         private Reg.GPDSRegistrationResponse Register(Reg.GPDSRegistrationRequest request, string clientId)
         {
             var client = request.Task.ClientInformation;
-            lock (Registrations)
-            {
-                Registrations.Add(clientId);
-            }
             Log($"{request.Task.Operation.action} {clientId} at {client.clientIpAddress}:{client.clientPortNumber} via {client.proxyAddress}");
             return new Reg.GPDSRegistrationResponse
             {

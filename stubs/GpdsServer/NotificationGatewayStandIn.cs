@@ -20,8 +20,6 @@ namespace GpdsServer
 
         public int Port { get; }
         public Action<string> Log { get; set; } = s => { };
-        /// <summary>Set each time a client registers.</summary>
-        public AutoResetEvent Registered { get; } = new AutoResetEvent(false);
 
         public NotificationGatewayStandIn(int port = 0)
         {
@@ -62,7 +60,6 @@ namespace GpdsServer
                         _clients[fields[1]] = client;
                         Log($"REGISTER {fields[1]}");
                         Send(fields[1], "0");
-                        Registered.Set();
                     }
                 }
             }

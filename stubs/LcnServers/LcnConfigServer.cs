@@ -63,7 +63,7 @@ namespace LcnServers.StandIn
         /// with sub-options 1 (IPC addresses), 2 (IPC port) and 151 (GTIDs), each a code byte and a
         /// 2-byte length, and an end byte.
         /// </summary>
-        public byte[] Answer(byte[] request)
+        private byte[] Answer(byte[] request)
         {
             if (request.Length < 244 || request[0] != 1 || request[236] != 0x63 || request[237] != 0x72
                 || request[238] != 0x54 || request[239] != 0x63 || request[240] != 61 || request[241] < 2

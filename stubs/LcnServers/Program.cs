@@ -27,6 +27,7 @@ namespace LcnServers.StandIn
                 }
                 Console.ReadLine();
             }
+            SslTunnelProxy.TrustCertificate(false);
         }
     }
 }

@@ -104,8 +104,6 @@ namespace System.Management
             _items = items.ToList();
         }
 
-        public int Count => _items.Count;
-
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
 
         public void Dispose()
