@@ -25,7 +25,7 @@ namespace Fenvato.Communications.Hosts
             while (offset < bootp.Length && bootp[offset] != 43)
             {
                 byte option = bootp[offset];
-                offset += (option == 12 || option == 15 || option == 6) ? 3 + Utilities.BytesToInt(bootp, offset + 1) : 1;
+                offset += (option == 12 || option == 15 || option == 6) ? 3 + BytesToInt(bootp, offset + 1) : 1;
             }
             if (offset + 3 > bootp.Length)
             {
@@ -41,7 +41,7 @@ namespace Fenvato.Communications.Hosts
             while (offset + 3 <= bootp.Length)
             {
                 byte configOptionType = bootp[offset];
-                int length = Utilities.BytesToInt(bootp, offset + 1);
+                int length = BytesToInt(bootp, offset + 1);
                 offset += 3;
                 if (offset + length > bootp.Length)
                 {
@@ -57,7 +57,7 @@ namespace Fenvato.Communications.Hosts
                         }
                         break;
                     case 2:
-                        info.ipcPort = Utilities.BytesToInt(bootp, offset).ToString();
+                        info.ipcPort = BytesToInt(bootp, offset).ToString();
                         break;
                     case 151:
                         for (int i = 0; i + 4 <= length; i += 4)

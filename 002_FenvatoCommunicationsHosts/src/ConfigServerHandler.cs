@@ -568,8 +568,8 @@ namespace Fenvato.Communications.Hosts
                 //We do have atleast 107 bytes so we should verify some data
                 if (bootp[0] == 2 && bootp[1] == 0 && bootp[2] == 0 && bootp[3] == 0)
                 {
-                    int indexOfMagicCookie = Utilities.IndexOfBytesInBytesArray(bootp, new byte[] { 0x63, 0x82, 0x53, 0x63 });
-                    int indexOfMagicOption = Utilities.IndexOfBytesInBytesArray(bootp, new byte[] { 0x63, 0x72, 0x54, 0x63 });
+                    int indexOfMagicCookie = bootp.SubListIndex(new byte[] { 0x63, 0x82, 0x53, 0x63 }, 0);
+                    int indexOfMagicOption = bootp.SubListIndex(new byte[] { 0x63, 0x72, 0x54, 0x63 }, 0);
 
                     //if magic cookie exists then  we need to parse the values out.
                     if (indexOfMagicCookie == MAGIC_COOKIE_OFFSET || indexOfMagicOption == MAGIC_COOKIE_OFFSET)
@@ -587,19 +587,19 @@ namespace Fenvato.Communications.Hosts
                                 {
                                     case 12:
                                         offset++;
-                                        int retransmitLen = Utilities.BytesToInt(bootp, offset);
+                                        int retransmitLen = BytesToInt(bootp, offset);
                                         offset = offset + 2;
                                         offset = offset + retransmitLen;
                                         break;
 
                                     case 15:
                                     case 6:
-                                        offset = offset + 1 + Utilities.BytesToInt(bootp, offset + 1) + 2; // include length [2 bytes]
+                                        offset = offset + 1 + BytesToInt(bootp, offset + 1) + 2; // include length [2 bytes]
                                         break;
 
                                     case 43:
                                         offset++;
-                                        Utilities.BytesToInt(bootp, offset);
+                                        BytesToInt(bootp, offset);
                                         offset = offset + 2;
                                         {
                                             /*DO until the configuration option length is 0 meaning it does not have any data required to fetch/parse further!!*/
@@ -611,12 +611,12 @@ namespace Fenvato.Communications.Hosts
                                                     case 01:
                                                     case 02:
                                                     case 150:
-                                                        offset = offset + 1 + Utilities.BytesToInt(bootp, offset + 1) + 2; // include length [2 bytes]
+                                                        offset = offset + 1 + BytesToInt(bootp, offset + 1) + 2; // include length [2 bytes]
                                                         break;
 
                                                     case 151:
                                                         offset++;
-                                                        int gtidLen = Utilities.BytesToInt(bootp, offset);
+                                                        int gtidLen = BytesToInt(bootp, offset);
                                                         offset = offset + 2;
                                                         {
                                                             GtidsCount = gtidLen / 4;
@@ -633,7 +633,7 @@ namespace Fenvato.Communications.Hosts
                                                     case (byte)191: //option = 191(0xbf) OutputRedirect
                                                         {
                                                             offset++;
-                                                            int outputRedirectLength = Utilities.BytesToInt(bootp, offset);
+                                                            int outputRedirectLength = BytesToInt(bootp, offset);
                                                             offset = offset + 2;
                                                             var loopCount = outputRedirectLength / 3; //3 length = device Category
 
@@ -647,7 +647,7 @@ namespace Fenvato.Communications.Hosts
                                                     case (byte)200: //option = 200(0xC8) ForceSecChl
                                                         {
                                                             offset++;
-                                                            int forceSecChlLength = Utilities.BytesToInt(bootp, offset);
+                                                            int forceSecChlLength = BytesToInt(bootp, offset);
                                                             offset = offset + 2;
                                                             IPListCount = forceSecChlLength / 8;
                                                             for (int i = 0; i < IPListCount; i++)
@@ -661,7 +661,7 @@ namespace Fenvato.Communications.Hosts
                                                     case (byte)190: //option = 190(0xbe),Heartbeat
                                                         {
                                                             offset++;
-                                                            int heartbeatLength = Utilities.BytesToInt(bootp, offset);
+                                                            int heartbeatLength = BytesToInt(bootp, offset);
                                                             offset = offset + 2;
                                                             RetryCount = heartbeatLength / 4;
                                                             for (int i = 0; i < RetryCount; i++)
@@ -672,7 +672,7 @@ namespace Fenvato.Communications.Hosts
                                                                     //skip flags 1+3 bytes
                                                                     offset = offset + 2;
                                                                     //pingAttempts
-                                                                    Utilities.BytesToInt(bootp, offset);
+                                                                    BytesToInt(bootp, offset);
 
                                                                     //pingWaitTime
                                                                     offset = offset + 2;
