@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net;
-using Fenvato.PrintManager.Common;
 
 namespace Fenvato.Communications.Hosts
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -80,13 +79,8 @@ namespace Fenvato.PrintManager.Tests
 
         private static string Run(string program, string arguments)
         {
-            var info = new ProcessStartInfo(program, arguments) { RedirectStandardOutput = true, UseShellExecute = false };
-            using (var process = Process.Start(info))
-            {
-                var output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output;
-            }
+            int exitCode;
+            return ChildProcess.Run(program, arguments, out exitCode);
         }
     }
 }

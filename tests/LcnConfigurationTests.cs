@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -95,14 +94,8 @@ namespace Fenvato.PrintManager.Tests
                 File.Copy(Path.Combine(bin, "ElsavanSSLPlugin.dll"), Path.Combine(folder, "ElsavanSSLPlugin.dll"));
                 File.WriteAllText(Path.Combine(folder, "LcnConfigFetch.exe.config"), "<configuration><appSettings><add key=\"SSL Server Address\" value=\"localhost\" />"
                     + "<add key=\"SSL Server Port\" value=\"" + proxyPort + "\" /></appSettings></configuration>");
-                var info = new ProcessStartInfo("mono", "\"" + Path.Combine(folder, "LcnConfigFetch.exe") + "\" " + arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-                info.EnvironmentVariables["MONO_PATH"] = bin;
-                using (var process = Process.Start(info))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    Assert.True(process.WaitForExit(30000));
-                    return output;
-                }
+                int exitCode;
+                return ChildProcess.Run("mono", "\"" + Path.Combine(folder, "LcnConfigFetch.exe") + "\" " + arguments, out exitCode, "MONO_PATH", bin);
             }
             finally
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -17,13 +16,9 @@ namespace Fenvato.PrintManager.Tests
             var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "GPM_Service.exe"), status);
-            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GPMReset.exe") + "\"") { UseShellExecute = false };
-            info.EnvironmentVariables["SCM_STANDIN_DIR"] = folder;
-            using (var process = Process.Start(info))
-            {
-                Assert.True(process.WaitForExit(30000));
-                Assert.Equal(0, process.ExitCode);
-            }
+            int exitCode;
+            ChildProcess.Run("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GPMReset.exe") + "\"", out exitCode, "SCM_STANDIN_DIR", folder);
+            Assert.Equal(0, exitCode);
             var log = Path.Combine(folder, "GPM_Service.exe.log");
             return File.ReadAllText(Path.Combine(folder, "GPM_Service.exe")).Trim() + "|" + (File.Exists(log) ? File.ReadAllText(log) : "");
         }
