@@ -26,17 +26,18 @@ namespace Fenvato.PrintManager.Tests
         private readonly StringWriter _output = new StringWriter();
         private IDisposable _started;
 
-        private NameValueCollection Settings(string tempName) => new NameValueCollection
+        private NameValueCollection Settings(string tempName, string clientId = null) => new NameValueCollection
         {
-            { "Type", "NPG" }, { "Assembly", "GpdsWebServicesHostHandler.dll" }, { "ClientID", _clientId }, { "Service Address", _services.BaseAddress },
+            { "Type", "NPG" }, { "Assembly", "GpdsWebServicesHostHandler.dll" }, { "ClientID", clientId ?? _clientId }, { "Service Address", _services.BaseAddress },
             { "NotifyProxyServerAddress", "127.0.0.1" }, { "NotifyProxyServerPort", _gateway.Port.ToString() }, { "TempName", tempName },
         };
 
-        private PluginHost StartHost(string tempName = "")
+        private PluginHost StartHost(string tempName = "", string otherClientId = null)
         {
             WriteConfig("Driver.Config", "DeviceDrivers", new[] { "1", "2" }.Select(o =>
                 ("NULL-" + o, new NameValueCollection { { "Type", "NULL" }, { "Ordinal", o }, { "Driver", "Fenvato.PrintManager.NULLDriver.dll" } })).ToArray());
-            WriteConfig("Host.Config", "HostHandlers", ("GPDS", Settings(tempName)));
+            var hosts = new[] { ("GPDS", Settings(tempName)), ("GPDS-" + otherClientId, Settings(tempName, otherClientId)) };
+            WriteConfig("Host.Config", "HostHandlers", hosts.Take(otherClientId == null ? 1 : 2).ToArray());
             var host = new PluginHost(_folder, _output);
             _started = host;
             host.Start();
@@ -92,6 +93,26 @@ namespace Fenvato.PrintManager.Tests
             Assert.True(Printed("NULL-1 WriteCompleted OriginatingHost=GPDS"));
             Assert.Equal(second, _services.Answerbacks[1].Tcn);
             Assert.Equal(0, _services.Count(_clientId + "001"));
+        }
+
+        [Fact]
+        public void TwoHostsShareTheDevicesAndEachJobIsAnsweredToItsOwnHost()
+        {
+            string other = "U" + _clientId.Substring(1);
+            var queued = new[] { _clientId + "001", other + "001", other + "002", _clientId + "002" }.ToDictionary(q => q, q => _services.Enqueue(q, "TICKET " + q));
+            StartHost("", other);
+
+            Assert.True(WaitFor(() => AnswerbackCount() == 4));
+            // A notification for ordinal 3, which has no device: the document is answered as failed.
+            queued.Add(other + "003", _services.Enqueue(other + "003", "TICKET"));
+            Assert.True(_gateway.Notify(other, 3));
+            Assert.True(WaitFor(() => AnswerbackCount() >= 5));
+            lock (_services.Answerbacks)
+            {
+                Assert.Equal(queued.Select(q => $"{q.Key} {q.Value} {(q.Key.EndsWith("3") ? "F" : "A")}").OrderBy(a => a),
+                    _services.Answerbacks.Select(a => $"{a.QueueName} {a.Tcn} {a.ResponseCode}").Distinct().OrderBy(a => a));
+            }
+            Assert.True(Printed("NULL-1 WriteCompleted OriginatingHost=GPDS-" + other));
         }
 
         [Fact]
