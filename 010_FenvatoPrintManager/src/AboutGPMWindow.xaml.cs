@@ -15,5 +15,8 @@ namespace Fenvato.PrintManager
             txtProduct.Text = assemblyName.Name;
             txtVersion.Text = "Version " + assemblyName.Version;
         }
+
+        // IsCancel closes only a modal dialog; the tray monitor shows this window modelessly.
+        private void OnOkClick(object sender, RoutedEventArgs e) => Close();
     }
 }
