@@ -578,7 +578,7 @@ namespace Fenvato.PrintManager
                 // the branch runs whenever the name holds anything other than letters, digits or
                 // spaces.
                 if ((Regex.IsMatch(this._hostHandler.HostName, "^[a-zA-Z0-9 ]*$") == false)
-                    && MessageBox.Show(LanguageResources.MESSAGE_DEVICE_CONFIGURATION_FILE_EMPTY_OR_MISSING,
+                    && MessageBox.Show(LanguageResources.MESSAGE_ONLY_ALPHA_NUMERIC_CHARACTERS_ALLOWED,
                         LanguageResources.TITLE_PRINT_MANAGER_CONFIGURATION,
                         MessageBoxButton.OK,
                         MessageBoxImage.Warning)
