@@ -16,6 +16,11 @@ namespace LcnServers.StandIn
     {
         public static void Main(string[] args)
         {
+            if (args.Length < 5)
+            {
+                Console.WriteLine("usage: LcnServers.StandIn.exe <IPC addresses> <IPC port> <GTIDs> <user> <password> [configPort] [proxyPort]");
+                return;
+            }
             string[] ipcServers = args[0].Split(',');
             int ipcPort = int.Parse(args[1]);
             string[] gtids = args[2].Split(',');
