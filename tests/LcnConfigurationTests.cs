@@ -92,8 +92,8 @@ namespace Fenvato.PrintManager.Tests
             {
                 File.Copy(Path.Combine(bin, "LcnConfigFetch.exe"), Path.Combine(folder, "LcnConfigFetch.exe"));
                 File.Copy(Path.Combine(bin, "ElsavanSSLPlugin.dll"), Path.Combine(folder, "ElsavanSSLPlugin.dll"));
-                File.WriteAllText(Path.Combine(folder, "LcnConfigFetch.exe.config"), "<configuration><appSettings><add key=\"SSL Server Address\" value=\"localhost\" />"
-                    + "<add key=\"SSL Server Port\" value=\"" + proxyPort + "\" /></appSettings></configuration>");
+                File.WriteAllText(Path.Combine(folder, "LcnConfigFetch.exe.config"), File.ReadAllText(Path.Combine(bin, "LcnConfigFetch.exe.config"))
+                    .Replace("\"SSL Server Port\" value=\"8443\"", "\"SSL Server Port\" value=\"" + proxyPort + "\""));
                 int exitCode;
                 return ChildProcess.Run("mono", "\"" + Path.Combine(folder, "LcnConfigFetch.exe") + "\" " + arguments, out exitCode, "MONO_PATH", bin);
             }
