@@ -526,6 +526,10 @@ namespace Fenvato.Communications.Hosts
             {
                 // ignored
             }
+            catch (FormatException)
+            {
+                // ignored
+            }
 
             return result;
         }
@@ -641,6 +645,13 @@ namespace Fenvato.Communications.Hosts
             //	If no proxy specified, or if proxy connection failed.
             if (!proxySuccess && tcpClient != null)
             {
+                if (tcpClient.Connected)
+                {
+                    tcpClient.Close();
+                    tcpClient = new TcpClient();
+                    tcpClient.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
+                    SetKeepAlive(tcpClient.Client, GetKeepalivePeriod(), 1000);
+                }
                 tcpClient.Connect(targetEndpointAddress, targetEndpointPort);
                 if (Logger != null)
                 {
