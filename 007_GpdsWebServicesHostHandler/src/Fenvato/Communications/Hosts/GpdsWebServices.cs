@@ -501,6 +501,16 @@ namespace Fenvato.Communications.Hosts
                     _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
                     result = false;
                 }
+                catch (CommunicationException ex)
+                {
+                    _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
+                    result = false;
+                }
+                catch (TimeoutException ex)
+                {
+                    _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
+                    result = false;
+                }
                 catch (WebException ex)
                 {
                     // Mono's client reports a refusal such as 401 this way.
