@@ -558,6 +558,7 @@ namespace Fenvato.Communications.Hosts
 
         string b = System.Text.Encoding.UTF8.GetString(buff);
         Logger.Debug("Payload in FinalizeTransaction(HostAnswerback): " + b);
+        string referenceKey = _referenceKeyForOrdinal[ordinal];
 
         if (hostSuccess)
         {
@@ -695,8 +696,12 @@ namespace Fenvato.Communications.Hosts
         byte[] buffwhenerror = Encoding.ASCII.GetBytes("BAD");
         ChangeOrdinalStatusTo(ordinal, OrdinalQueueStates.Inhibited);
         InvertInhibited = true;
-        _gpdsWebServices.SendAnswerback(_lastRetrievedDocumentForQueue[this.referenceKey], false, buffwhenerror,
-                _username, _password);
+        GPDSDocumentResponse failedDocument;
+        if (_lastRetrievedDocumentForQueue.TryGetValue(referenceKey, out failedDocument))
+        {
+          _gpdsWebServices.SendAnswerback(failedDocument, false, buffwhenerror,
+                  _username, _password);
+        }
       }
     }
 
@@ -732,7 +737,9 @@ namespace Fenvato.Communications.Hosts
       }
       catch (Exception ex)
       {
-        Logger.Debug($"Exception occured in FinalizeTransaction(devicedata): {ex.Message}");
+        Logger.Error($"Exception occured in FinalizeTransaction(devicedata): {ex.Message}");
+        ChangeOrdinalStatusTo(ordinal, OrdinalQueueStates.Inhibited);
+        InvertInhibited = true;
       }
 
     }
@@ -953,6 +960,7 @@ namespace Fenvato.Communications.Hosts
 
     readonly object _sync = new object();
     string referenceKey = string.Empty;
+    private readonly Dictionary<int, string> _referenceKeyForOrdinal = new Dictionary<int, string>();
 
     private void CheckGpdsDocumentQueue(int ordinal)
     {
@@ -1086,6 +1094,7 @@ namespace Fenvato.Communications.Hosts
                     {
                       var tcn = response.Task.Document.contextInformation.tcn;
                       referenceKey = (queuename) + (tcn);
+                      _referenceKeyForOrdinal[ordinal] = referenceKey;
                       // An existing entry for the same queue and TCN is replaced so that Add does
                       // not throw on a re-fetched document.
                       if (_lastRetrievedDocumentForQueue.ContainsKey(referenceKey))
