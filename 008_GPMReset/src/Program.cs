@@ -92,7 +92,7 @@ namespace GPMReset
       // The path must be read before Kill, because the module is unreadable once the process
       // exits.
       string appLocation = process.MainModule.FileName;
-      process.Kill();
+      foreach (Process gpmProcess in gpmProcesses) { gpmProcess.Kill(); }
 
       // Run the Loop for awhile
       while (process != null)
