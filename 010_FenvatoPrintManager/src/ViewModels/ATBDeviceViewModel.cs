@@ -73,14 +73,17 @@ namespace Fenvato.PrintManager.ViewModels
             // Add to collection
             configurationElementCollection.Add(newConfElement);
 
+            newConfElement = new PrintManagerConfigurationElement();
             newConfElement.Key = "Ordinal";
             newConfElement.Value = this.ATBDriver.Ordinal;
             configurationElementCollection.Add(newConfElement);
 
+            newConfElement = new PrintManagerConfigurationElement();
             newConfElement.Key = "Driver";
             newConfElement.Value = this.ATBDriver.DriverExecutable;
             configurationElementCollection.Add(newConfElement);
 
+            newConfElement = new PrintManagerConfigurationElement();
             newConfElement.Key = "Port";
             // Fields go in a fixed order: port name, speed, data bits, parity, stop bits, flow
             // control, each joined by a comma and a space.
