@@ -146,8 +146,7 @@ namespace Fenvato.PrintManager.ViewModels
 			PMConfig.PrintManagerConfigurationSection section = new PMConfig.PrintManagerConfigurationSection();
 			string temploc = Utilities.CollapseSpaces(DeviceDriver.DriverName.Trim());
             // Add collapses runs of spaces before replacing them with dashes, while Delete and
-            // Update only replace spaces. A name with repeated spaces can therefore map to
-            // different section names.
+            // Update only replace spaces, so the collapsed name is kept as the original name.
             if (Utilities.IsInteger(temploc.Substring(0, 1)) == false)
             {
                 section.SectionName = Utilities.CollapseSpaces(DeviceDriver.DriverName.Trim()).Replace(' ', '-');
@@ -161,7 +160,7 @@ namespace Fenvato.PrintManager.ViewModels
             this.AddSection(collection);
             section.Instances = collection;
 			config.Save(ConfigurationSaveMode.Full);
-            OriginalDriverName = DeviceDriver.DriverName;
+            OriginalDriverName = temploc;
             ClearEditFlags();
             return true;
         }
@@ -172,6 +171,8 @@ namespace Fenvato.PrintManager.ViewModels
             string tempdevicedrivername = (!string.IsNullOrEmpty(_originalDriverName) && Utilities.IsInteger(_originalDriverName.Substring(0, 1)) == true) ? "_" + _originalDriverName : _originalDriverName;
             tempdevicedrivername = tempdevicedrivername.Replace(" ", "-");
 			PMConfig.PrintManagerConfigurationSection section = (PMConfig.PrintManagerConfigurationSection)config.GetSection("DeviceDrivers" + "/" + tempdevicedrivername);
+            if (null == section)
+                return false;
             string tempnewdevicedrivername = DeviceDriver.DriverName.Trim();
             // The new section name is built the same way: "_" before a leading digit, and dashes
             // for spaces.
