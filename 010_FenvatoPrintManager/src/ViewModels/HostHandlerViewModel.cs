@@ -206,7 +206,7 @@ namespace Fenvato.PrintManager.ViewModels
 
             configuration.Save(ConfigurationSaveMode.Full);
 
-            OriginalHostName = HostHandler.HostName;
+            OriginalHostName = name;
 
             ClearEditFlags();
 
@@ -228,6 +228,11 @@ namespace Fenvato.PrintManager.ViewModels
 
             // Get the user data that is stored in the configuration file. 
             PrintManagerConfigurationSection section = (PrintManagerConfigurationSection)configuration.GetSection("HostHandlers/" + originalHostNameSection);
+
+            if (section == null)
+            {
+                return false;
+            }
 
             // Unlike Add, spaces are not collapsed here, and the untrimmed name is used when a
             // digit prefix is added.
