@@ -96,52 +96,64 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "ITINERARY";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Ordinal";
             configurationElement.Value = this.ITINDriver.Ordinal;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Driver";
             configurationElement.Value = this.ITINDriver.DriverExecutable;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Windows Printer";
             configurationElement.Value = this.ITINDriver.WindowsPrinter;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "DefaultPrinter";
             configurationElement.Value = this.ITINDriver.UseDefaultPrinter;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "IgnoreLineFeeder";
             configurationElement.Value = this.ITINDriver.IgnoreLineFeeder;
             configurationElementCollection.Add(configurationElement);
 
             // Numeric settings are stored as their ToString text, so the configuration holds
             // strings such as "66" rather than numbers.
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Lines Per Page";
             configurationElement.Value = this.ITINDriver.LinesPerPage.ToString();
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Top Margin";
             configurationElement.Value = this.ITINDriver.TopMargin.ToString();
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Left Margin";
             configurationElement.Value = this.ITINDriver.LeftMargin.ToString();
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Characters Per Line";
             configurationElement.Value = this.ITINDriver.CharactersPerLine.ToString();
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Font Name";
             configurationElement.Value = this.ITINDriver.FontName;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Font Size";
             configurationElement.Value = this.ITINDriver.FontSize;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Line Spacing";
             configurationElement.Value = this.ITINDriver.LineSpacing.ToString();
             configurationElementCollection.Add(configurationElement);
