@@ -56,16 +56,19 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "LCN";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "ClientID";
             configurationElement.Value = this.LCNHostHandler.ClientID;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Assembly";
             configurationElement.Value = this.LCNHostHandler.Assembly;
             configurationElementCollection.Add(configurationElement);
 
             // The address list is always written empty here, and UpdateSection never touches it,
             // so any addresses later placed in it are kept on update.
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Config Server Address List";
             configurationElement.Value = string.Empty;
             configurationElementCollection.Add(configurationElement);
