@@ -74,15 +74,18 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "MIR";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Ordinal";
             configurationElement.Value = this.MIRDriver.Ordinal;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Driver";
             configurationElement.Value = this.MIRDriver.DriverExecutable;
             configurationElementCollection.Add(configurationElement);
 
             // "URI" holds the folder path, normally the one picked through BrowseCommand.
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "URI";
             configurationElement.Value = this.MIRDriver.Uri;
             configurationElementCollection.Add(configurationElement);
