@@ -56,14 +56,14 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "NULL";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Ordinal";
             configurationElement.Value = this.NULLDriver.Ordinal;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Driver";
             configurationElement.Value = this.NULLDriver.DriverExecutable;
-            configurationElementCollection.Add(configurationElement);
-
             configurationElementCollection.Add(configurationElement);
         }
 
