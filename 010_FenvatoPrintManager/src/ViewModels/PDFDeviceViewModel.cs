@@ -229,33 +229,41 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "PDF";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Ordinal";
             configurationElement.Value = PDFDriver.Ordinal;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Driver";
             configurationElement.Value = PDFDriver.DriverExecutable;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Windows Printer";
             configurationElement.Value = PDFDriver.WindowsPrinter;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "DefaultPrinter";
             configurationElement.Value = PDFDriver.UseDefaultPrinter;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "IgnoreLineFeeder";
             configurationElement.Value = PDFDriver.IgnoreLineFeeder;
             configurationElementCollection.Add(configurationElement);
             
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "ConfigFilePath";
             configurationElement.Value = PDFDriver.FormTemplateFile;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "PageSettings";
             configurationElement.Value = PDFDriver.SupportedDocuments;
             configurationElement.LockItem = true;
+            configurationElementCollection.Add(configurationElement);
         }
 
         /// <summary>
