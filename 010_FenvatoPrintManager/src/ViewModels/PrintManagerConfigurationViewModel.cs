@@ -391,10 +391,21 @@ namespace Fenvato.PrintManager.ViewModels
                 : locationDialog.SelectedPath + "\\";
 
             // Copies the files as they are on disk in the application folder, and replaces files
-            // of the same name in the target. Exceptions from File.Copy, such as a missing source
-            // file, are not caught here.
-            File.Copy(hostFilePath, directoryPath + "Host.config", true);
-            File.Copy(driverFilePath, directoryPath + "Driver.config", true);
+            // of the same name in the target. IO and access errors from File.Copy, such as a
+            // missing source file, are shown to the user in a message box.
+            try
+            {
+                File.Copy(hostFilePath, directoryPath + "Host.config", true);
+                File.Copy(driverFilePath, directoryPath + "Driver.config", true);
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show(ex.Message, Resources.TITLE_PRINT_MANAGER_CONFIGURATION);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show(ex.Message, Resources.TITLE_PRINT_MANAGER_CONFIGURATION);
+            }
         }
 
         /// <summary>
@@ -746,6 +757,7 @@ namespace Fenvato.PrintManager.ViewModels
                 var section = configuration.GetSection(hostHandlerSectionName) as PrintManagerConfigurationSection;
                 if (section == null)
                 {
+                    counter++;
                     continue;
                 }
 
@@ -820,6 +832,7 @@ namespace Fenvato.PrintManager.ViewModels
                 var section = configuration.GetSection(driverSectionName) as PrintManagerConfigurationSection;
                 if (section == null)
                 {
+                    counter++;
                     continue;
                 }
 
