@@ -422,8 +422,8 @@ namespace Fenvato.PrintManager.ApolloATBDriver
             {
                 _apolloAtbClientId = clientid;
                 // Blocks build up across calls until one arrives with dataIsIncomplete false. The
-                // list is cleared only once the write thread has finished, so an early return
-                // below leaves the gathered blocks in place for the next job.
+                // list is cleared once the job is handed to the write thread or rejected as busy,
+                // so a missing port below leaves the gathered blocks in place for the next job.
                 if (_multipleBlockData == null)
                 {
                     Logger.Debug("WriteDataAsync - Create _multipleBlockData");
@@ -439,9 +439,10 @@ namespace Fenvato.PrintManager.ApolloATBDriver
                 else
                 {
                     #region ===== DEBUG ONLY: DATA TO BE PRINTED =====
+                    var jobData = _multipleBlockData.ToArray();
                     // The dump runs on its own thread so the write is not delayed.
                     if (_dumpData != 0)
-                        new Thread(delegate () { Utilities.DataDump(_multipleBlockData.ToArray(), this.ShortName); }).Start();
+                        new Thread(delegate () { Utilities.DataDump(jobData, this.ShortName); }).Start();
                     #endregion ===== DEBUG ONLY: DATA TO BE PRINTED =====
 
                     if (_serialPort == null)
@@ -450,9 +451,19 @@ namespace Fenvato.PrintManager.ApolloATBDriver
                         return;
                     }
 
-                    if (InUse)
+                    bool busy;
+                    lock (_sync)
+                    {
+                        busy = _status == DeviceStatusType.WRITING;
+                        if (!busy)
+                            _status = DeviceStatusType.WRITING;
+                    }
+
+                    if (busy)
                     {
                         Logger.Warn("Serial Port " + _serialPort.PortName + " already in use during ATB operation!");
+                        _multipleBlockData.Clear();
+                        OnWriteFailed(new DeviceWriteErrorEventArgs(hostname, HostAnswerback.GENERAL_ERROR, "Device in use"));
                         return;
                     }
                     // Recorded so that completion events and device replies name the requesting
@@ -461,13 +472,13 @@ namespace Fenvato.PrintManager.ApolloATBDriver
 
                     // The write runs on its own thread, so this call returns at once. The outcome
                     // arrives through WriteCompleted or WriteFailed.
+                    _multipleBlockData.Clear();
                     new Thread(delegate ()
                     {
                         // Set on the worker thread just before writing. It decides which events
                         // fire, and whether replies from the device are treated as a test result.
                         _isTestPrint = false;
-                        WriteToApolloAtb(_multipleBlockData.ToArray());
-                        _multipleBlockData.Clear();
+                        WriteToApolloAtb(jobData);
                     }).Start();
                 }
             }
@@ -519,9 +530,16 @@ namespace Fenvato.PrintManager.ApolloATBDriver
 
                 // When the device is busy or has no port, this returns without raising
                 // TestComplete.
-                if (InUse || _serialPort == null)
+                if (_serialPort == null)
                 {
                     return;
+                }
+
+                lock (_sync)
+                {
+                    if (_status == DeviceStatusType.WRITING)
+                        return;
+                    _status = DeviceStatusType.WRITING;
                 }
 
                 new Thread(delegate ()
@@ -720,7 +738,10 @@ namespace Fenvato.PrintManager.ApolloATBDriver
                     _serialPort.DataReceived -= OnSerialPortDataReceived;
                     _serialPort.PinChanged -= OnSerialPortPinChanged;
                     _serialPort.Dispose();
+                    _serialPort = null;
                 }
+
+                InitializeSerialPort();
             }
             catch (Exception exception)
             {
