@@ -37,7 +37,7 @@ namespace Fenvato.PrintManager.DataScope.ViewModels
                     RaisedPropertyChanged("FindText");
                     // Calling CanExecute only evaluates the predicate and raises no change notice;
                     // whether the button re-enables depends on how RelayCommand requeries.
-                    _findCommand.CanExecute(null);
+                    FindCommand.CanExecute(null);
                 }
             }
         }
@@ -50,8 +50,7 @@ namespace Fenvato.PrintManager.DataScope.ViewModels
         /// </value>
         public RelayCommand FindCommand
         {
-            // The command is created on first read, so until then _findCommand is null and setting
-            // FindText would throw.
+            // The command is created on first read, so until then _findCommand is null.
             get { return _findCommand ?? (_findCommand = new RelayCommand(ExecuteFindCommand, CanExecuteFindCommand)); }
         }
 
