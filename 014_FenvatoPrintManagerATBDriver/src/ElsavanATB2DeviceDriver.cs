@@ -44,6 +44,7 @@ namespace Fenvato.PrintManager.ATBDriver
         private SerialPort _serialPort;
         private readonly object _criticalSection = new object();
         private bool _isTestPrint;
+        private bool _jobRunning;
         private string _whoWeAreBeingUsedBy = string.Empty;
         private string _ElsavanAtbClientId = string.Empty;
 
@@ -366,8 +367,13 @@ namespace Fenvato.PrintManager.ATBDriver
 
                 // A busy device or a port that was never created drops the job silently. No
                 // WriteFailed or status event is raised.
-                if (InUse || _serialPort == null)
-                    return;
+                lock (_sync)
+                {
+                    if (InUse || _serialPort == null)
+                        return;
+                    _jobRunning = true;
+                    _status = DeviceStatusType.Idle;
+                }
 
                 _whoWeAreBeingUsedBy = hostname;
 
@@ -417,8 +423,13 @@ namespace Fenvato.PrintManager.ATBDriver
                     new Thread(() => Utilities.DataDump(data, ShortName)).Start();
                 }
 
-                if (InUse || _serialPort == null)
-                    return;
+                lock (_sync)
+                {
+                    if (InUse || _serialPort == null)
+                        return;
+                    _jobRunning = true;
+                    _status = DeviceStatusType.Idle;
+                }
 
                 new Thread(() =>
                 {
@@ -502,7 +513,10 @@ namespace Fenvato.PrintManager.ATBDriver
                     _serialPort.ErrorReceived -= OnSerialPortErrorReceived;
                     _serialPort.PinChanged -= OnSerialPortPinChanged;
                     _serialPort.Dispose();
+                    _serialPort = null;
                 }
+
+                InitializeSerialPort();
             }
             catch (Exception ex)
             {
@@ -548,7 +562,7 @@ namespace Fenvato.PrintManager.ATBDriver
                 // success.
                 if (_status == DeviceStatusType.Paused)
                 {
-                    ChangeDeviceStatusTo(InUse ? DeviceStatusType.Idle : DeviceStatusType.Ready, ServiceStatus.None);
+                    ChangeDeviceStatusTo(_jobRunning ? DeviceStatusType.Idle : DeviceStatusType.Ready, ServiceStatus.None);
                 }
                 return (_status == DeviceStatusType.Idle || _status == DeviceStatusType.Ready);
             }
@@ -565,9 +579,16 @@ namespace Fenvato.PrintManager.ATBDriver
         private void ChangeDeviceStatusTo(DeviceStatusType status, ServiceStatus serviceStatus = ServiceStatus.None, string serviceStatusText = "")
         {
             Logger.Info(ConfiguredName + " changed status to: " + status);
-            // Status is written without a lock, and the event is raised on the caller's thread,
-            // which for print jobs is the worker thread.
-            _status = status;
+            // The event is raised on the caller's thread, which for print jobs is the worker
+            // thread.
+            lock (_sync)
+            {
+                _status = status;
+                // Ready and Failed end a job; a job started from a handler of the events that
+                // follow sets the flag again.
+                if (status == DeviceStatusType.Ready || status == DeviceStatusType.Failed)
+                    _jobRunning = false;
+            }
             OnDeviceStatusResponse(new DeviceStatus(_status, serviceStatus, serviceStatusText));
         }
 
@@ -595,7 +616,8 @@ namespace Fenvato.PrintManager.ATBDriver
                         Parity = _portData.parity,
                         DataBits = _portData.iDataBits,
                         StopBits = _portData.stopBits,
-                        Handshake = _portData.handshake
+                        Handshake = _portData.handshake,
+                        ReadTimeout = PRINTER_TIMEOUT * 1000
                     };
 
                     // In the combined hardware mode DTR and RTS are also raised.
