@@ -65,7 +65,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
         {
             get
             {
-                return _status == DeviceStatusType.Paused;
+                return _status == DeviceStatusType.InUse;
             }
         }
 
@@ -686,7 +686,8 @@ namespace Fenvato.PrintManager.ItineraryDriver
                             break;
                         }
 
-                        szTempLine = _printStream.Substring(_printStreamPosition, nCRPos - _printStreamPosition - 1);
+                        int nLineEnd = (nCRPos > _printStreamPosition && _printStream[nCRPos - 1] == '\r') ? nCRPos - 1 : nCRPos;
+                        szTempLine = _printStream.Substring(_printStreamPosition, nLineEnd - _printStreamPosition);
                         _printStreamPosition = nCRPos + 1;
                     }
 
@@ -1132,7 +1133,10 @@ namespace Fenvato.PrintManager.ItineraryDriver
 
             _printDocument.PrintPage -= OnPrintPage;
             _printDocument.Dispose();
-            _textFont.Dispose();
+            if (_textFont != null)
+            {
+                _textFont.Dispose();
+            }
             _printDocument = null;
         }
 
