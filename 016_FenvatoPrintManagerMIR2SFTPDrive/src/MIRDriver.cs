@@ -374,7 +374,8 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
             }
             // Blocks are appended until a call arrives with dataIsIncomplete false. That call
             // sends the concatenation of every block received since the last send.
-            _multipleBlockData.AddRange(data);
+            if (data != null)
+                _multipleBlockData.AddRange(data);
             Logger.Debug("WriteDataAsync - _multipleBlockData.AddRange(data)");
             if (dataIsIncomplete)
             {
@@ -383,7 +384,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                 OnWriteCompleted(new DeviceWriteSuccessEventArgs(hostname, HostAnswerback.Successful));
                 return;
             }
-            if (_dumpData != 0)
+            if (_dumpData != 0 && data != null)
             {
                 ThreadStart starter = delegate { Utilities.DataDump(data, ShortName); };
                 new Thread(starter).Start();
@@ -455,7 +456,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
             lock (_sync)
             {
                 if (_status == DeviceStatusType.Paused)
-                    ChangeDeviceStatusTo(InUse ? DeviceStatusType.Busy : DeviceStatusType.Idle);
+                    ChangeDeviceStatusTo(DeviceStatusType.Idle);
                 // True whenever the driver ends in Busy or Idle, including calls made while it was
                 // not paused.
                 resumed = _status == DeviceStatusType.Busy || _status == DeviceStatusType.Idle;
@@ -698,8 +699,10 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                 writer.Flush();
                 Logger.Info("MIR Control file updated successfully.");
             }
-            catch (IOException)
+            catch (IOException ex)
             {
+                Logger.Error("WriteControlFile() - Exception: ", ex);
+                throw;
             }
         }
 
