@@ -46,7 +46,7 @@ namespace Fenvato.PrintManager.NullDriver
                 var interfaceInUse = false;
                 lock (_sync) ///Turning away from driver level sync. Only interface level now
                 {
-                    interfaceInUse = (_status == DeviceStatusType.Paused);
+                    interfaceInUse = (_status == DeviceStatusType.InUse);
                 }
                 return (interfaceInUse);
             }
