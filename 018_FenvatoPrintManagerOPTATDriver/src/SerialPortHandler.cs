@@ -233,9 +233,8 @@ namespace Fenvato.PrintManager.OPTATDriver
                 catch (Exception ex)
                 {
                     _logger.Error("Error occured received as : ", ex);
-                    // A failed read, including a read timeout, retries the same position because i
-                    // is not advanced.
-                    continue;
+                    // A failed read, including a read timeout, ends the frame read.
+                    return PortDerivedResponse.READ_PORT_ERROR;
                 }
 
                 if (iBytesReadthisTime < 0)
@@ -317,6 +316,7 @@ namespace Fenvato.PrintManager.OPTATDriver
             _iOutStandingBytes = length == 0 ? message.Length : length;
 
             UTF8Encoding encoder = new UTF8Encoding();
+            bool bAborted = false;
             if (SafeTimeOut != 0)
             {
                 // The message is sent in blocks of SafeTimeOut chars
@@ -335,7 +335,8 @@ namespace Fenvato.PrintManager.OPTATDriver
                         // The message must hold at least the outstanding number of characters, or
                         // Substring throws.
                         string sSafeMessage = _messagetoWrite.Substring(iString_array_Pos, SafeTimeOut);
-                        WriteAtb(encoder.GetBytes(sSafeMessage), SafeTimeOut, true);
+                        byte[] bSafeBytes = encoder.GetBytes(sSafeMessage);
+                        WriteAtb(bSafeBytes, bSafeBytes.Length, true);
 
                         iString_array_Pos += SafeTimeOut;
 
@@ -355,8 +356,10 @@ namespace Fenvato.PrintManager.OPTATDriver
                                 if (20 == iTimeout++)  // 20 iterations, about 1 Sec
                                 {
                                     // Zeroing the count ends the block loop, so the final write
-                                    // below sends an empty block framed as STX ETX.
+                                    // below sends an empty block framed as STX ETX; the caller
+                                    // gets false.
                                     _iOutStandingBytes = 0; // Abort
+                                    bAborted = true;
                                     _logger.Warn("Did not get Clear to Send" + Environment.NewLine);
                                     break;
                                 }
@@ -372,10 +375,11 @@ namespace Fenvato.PrintManager.OPTATDriver
                 }
 
                 // Send the final output. 
-                WriteAtb(encoder.GetBytes(_messagetoWrite.Substring(iString_array_Pos, (int)_iOutStandingBytes)), _iOutStandingBytes, false);
+                byte[] bFinalBytes = encoder.GetBytes(_messagetoWrite.Substring(iString_array_Pos, (int)_iOutStandingBytes));
+                WriteAtb(bFinalBytes, bFinalBytes.Length, false);
 
 
-                return true;
+                return !bAborted;
             }
             return false;
         }
@@ -480,7 +484,7 @@ namespace Fenvato.PrintManager.OPTATDriver
             {
                 if (_comport != null)
                 {
-                    if (_comport.BaseStream != null)
+                    if (_comport.IsOpen && _comport.BaseStream != null)
                     {
                         // Pending output is flushed before Close so the last block is not dropped.
                         _comport.BaseStream.Flush();
