@@ -245,6 +245,9 @@ namespace Fenvato.PrintManager.PDFPrintDriver
             try
             {
                 // Blocks accumulate across calls until one arrives with dataIsIncomplete false.
+                byte[] pData = null;
+                lock (_sync)
+                {
                 if (_multipleBlockData == null)
                 {
                     Logger.Debug("WriteDataAsync - Create _multipleBlockData");
@@ -252,6 +255,15 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                 }
 
                 _multipleBlockData.AddRange(data);
+                // A complete ticket takes its blocks now, so blocks that arrive while it waits
+                // below are not added to it. They are dropped whether it is printed or refused, so
+                // a refused ticket must be resent in full.
+                if (!dataIsIncomplete)
+                {
+                    pData = _multipleBlockData.ToArray();
+                    _multipleBlockData = null;
+                }
+                }
                 Logger.Debug("WriteDataAsync - _multipleBlockData.AddRange(data)");
 
                 // If data is incomplete (only part of the itinerary has arrived), don't print it! 
@@ -278,11 +290,11 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                     {
                         timerCount = 0;
                         // Waits at most 3 × 2 s = 6 s for an earlier print to leave Busy before
-                        // this ticket is refused. The wait happens while _sync is held.
+                        // this ticket is refused. _sync is released during each wait.
                         while (timerCount < 3 && _status == DeviceStatusType.Busy)
                         {
                             Logger.Debug("Thread Sleep for: " + timerCount + " Status: " + _status + " TCN: " + tcnreference );
-                            Thread.Sleep(2000);
+                            Monitor.Wait(_sync, 2000);
                             timerCount = timerCount + 1;
                         }
                     }
@@ -300,8 +312,6 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                             _whoWeAreBeingUsedBy = hostname;
                             // because we've got this far in the process, it's ok to start printing
                             Func<string, byte[], int, string, string, AnswerBack> task = this.WriteData;
-                            byte[] pData = _multipleBlockData.ToArray();
-                            Logger.Debug("WriteDataAsync - _multipleBlockData.ToArray()");
                            
                             // WriteData runs on a thread-pool thread. Its result is delivered to
                             // WriteDataCompleted, on the captured synchronization context when one
@@ -333,9 +343,6 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                                                                {"GPDS TCN Number", tcnreference }});
                         }                             
                     }
-                    // Buffered blocks are always dropped after a complete message, whether it was
-                    // printed or refused. A refused ticket must therefore be resent in full.
-                    _multipleBlockData = null;
                 }
                 
                 Logger.Debug("Exiting from WriteDataAsync() method in PDFDeviceDriver.cs");
@@ -433,9 +440,8 @@ namespace Fenvato.PrintManager.PDFPrintDriver
             Logger.Debug("Calling Resume() method...");
             if (this._status == DeviceStatusType.Paused)
             {
-                // The status is Paused inside this branch, so InUse is true and the result here is
-                // always Busy.
-                ChangeDeviceStatusTo(InUse ? DeviceStatusType.Busy : DeviceStatusType.Idle);
+                // The status is Paused inside this branch, so resuming returns the device to Idle.
+                ChangeDeviceStatusTo(DeviceStatusType.Idle);
             }
             return this._status == DeviceStatusType.Idle || this._status == DeviceStatusType.Busy;
         }
