@@ -35,10 +35,20 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                 PrintQueue printQueue = printServer.GetPrintQueue(selectedPrinter);
                 if (printQueue != null)
                 {
-                    // QueueStatus is a flags value, but this switch matches only exact single
-                    // values, so a queue with two flags set at once falls through and keeps
-                    // "GOOD". Only zero or one flag gives a mapped string.
-                    switch (printQueue.QueueStatus)
+                    // QueueStatus is a flags value, so this switch matches only the lowest set
+                    // flag; a queue with several flags set reports the first of them.
+                    // Only a queue with no flags set keeps "GOOD".
+                    // The faults the driver answers for are taken first, before the lowest flag.
+                    var queueStatus = printQueue.QueueStatus;
+                    foreach (var fault in new[] { PrintQueueStatus.DoorOpen, PrintQueueStatus.Offline, PrintQueueStatus.PaperJam, PrintQueueStatus.PaperOut })
+                    {
+                        if ((queueStatus & fault) != 0)
+                        {
+                            queueStatus = fault;
+                            break;
+                        }
+                    }
+                    switch ((PrintQueueStatus)((int)queueStatus & -(int)queueStatus))
                     {
                         case PrintQueueStatus.Paused:
                             osStatus = "PRINTER_STATUS_PAUSED";
@@ -119,14 +129,17 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                             break;
                     }
 
-                    // Every job on the queue is checked, not only the one named by ticketName, and
-                    // each match overwrites the result, so the last job with a single matching
-                    // status wins and replaces any queue status found above. As with the queue,
-                    // combined job flags match no case and leave the previous value.
+                    // Only the job named by ticketName is checked, and its status replaces any
+                    // queue status found above. As with the queue, combined job flags are matched
+                    // by their lowest set flag.
                     PrintJobInfoCollection printJobInfoCollection = printQueue.GetPrintJobInfoCollection();
                     foreach (PrintSystemJobInfo printJobInfo in printJobInfoCollection)
                     {
-                        switch (printJobInfo.JobStatus)
+                        if (!string.Equals(printJobInfo.Name, ticketName))
+                        {
+                            continue;
+                        }
+                        switch ((PrintJobStatus)((int)printJobInfo.JobStatus & -(int)printJobInfo.JobStatus))
                         {
                             case PrintJobStatus.Paused:
                                 osStatus = "JOB_STATUS_PAUSED";
