@@ -48,6 +48,7 @@ namespace Fenvato.PrintManager.ServiceControllerWcfService
 
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error("Error in PMS ServiceController - Start() method as ", ex);
+                throw new FaultException<ServiceFaultException>(new ServiceFaultException { ErrorDetails = ex.Message }, ex.Message);
             }
         }
 
@@ -120,6 +121,7 @@ namespace Fenvato.PrintManager.ServiceControllerWcfService
                 
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error("Error in PMS ServiceController - Stop() method as ", ex);
+                throw new FaultException<ServiceFaultException>(new ServiceFaultException { ErrorDetails = ex.Message }, ex.Message);
             }
         }
 
