@@ -236,11 +236,10 @@ namespace Fenvato.PrintManager
                 }
 
                 _serviceStatus = e;
-                // The lambda reads _serviceStatus when it runs, not the e passed now. If a second
-                // notification arrives before the first is dispatched, both queued items render
-                // the later status.
+                // The lambda uses the e passed now, so each queued item renders its own status
+                // even if a second notification arrives before the first is dispatched.
                 Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal,
-                    new Action(() => { UpdateStatus(_serviceStatus, messageText); }));
+                    new Action(() => { UpdateStatus(e, messageText); }));
             }
             catch (Exception ex)
             {
