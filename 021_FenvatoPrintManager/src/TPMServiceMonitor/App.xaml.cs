@@ -210,7 +210,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
                 Process[] p = Process.GetProcessesByName("Fenvato.PrintManager.DataScope");
                 if (p.Length > 0)
                     p[0].Kill();
-                p = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
+                p = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor").Where(x => x.Id != Process.GetCurrentProcess().Id).ToArray();
                 if (p.Length > 0)
                     p[0].Kill();
                 p = Process.GetProcessesByName("Fenvato.PrintManager");
