@@ -69,9 +69,9 @@ namespace WizardApplication.Classes
             {
                 _pdfFormCode = value;
                 OnPropertyChanged("PDFFormCode");
-                // Runs after the null-safe getter is bypassed, so assigning null throws here;
+                // Reads the field rather than the null-safe getter, so null is treated as empty here;
                 // whitespace-only codes leave IsEnabled false.
-                IsEnabled = !string.IsNullOrEmpty(_pdfFormCode.Trim());
+                IsEnabled = !string.IsNullOrEmpty((_pdfFormCode ?? "").Trim());
             }
         }
 
