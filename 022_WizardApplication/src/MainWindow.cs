@@ -142,15 +142,15 @@ namespace WizardApplication
                     }
                     else  // Else it means, if the page screen is not in Step.CommonDialog page, and clicks the NextButton
                     {
-                        // This is set before the writer runs, so the wizard reaches the finish
-                        // state even when writing the configuration fails.
+                        // This is set before the writer runs. If the writer fails, BackToSettings
+                        // returns to the settings page, so nothing is reported as added.
                         _whereWeAre = MainWindow.PageStatus.Finish; // Change the _whereWeAre variable to MainWindow.PageStatus.Finish enumeration
                         MainView.GetInstance.AggregateWizardSteps.NextButtonContent = Fenvato.PrintManager.Common.Common.Resources.Languages.Resources.LABEL_FINISH; //In Screens other than CommonDialog not page, make the content of NextButton to FINISH
                         switch (selectedItem) //If used clicks "Next" button subsequently through the screens, do the following according to the selected item
                         {
-                            // A failed write is only logged, by message, and the finish page still
-                            // shows. Cancel and Previous are hidden on every path, so from here
-                            // the user can only finish.
+                            // A failed write is logged by message and the settings page shows again.
+                            // Cancel and Previous are hidden whenever the finish page shows, so
+                            // from there the user can only finish.
                             case 0: //If it is first ItemSelection, chage the Step value to Steps.FinishATB, then make call to AddApolloATBConfiguration(), and then arrange the pages to necessary positions
                                 _step.Step = Steps.FinishATB;
                                 try
@@ -162,6 +162,8 @@ namespace WizardApplication
                                 catch (Exception ex)
                                 {
                                     _logger.Error(ex.Message);
+                                    BackToSettings(Steps.AddATB);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
 
@@ -178,6 +180,8 @@ namespace WizardApplication
                                 catch (Exception ex)
                                 {
                                     _logger.Error(ex.Message);
+                                    BackToSettings(Steps.AddATB);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
 
@@ -195,6 +199,8 @@ namespace WizardApplication
                                 catch (Exception Ex)
                                 {
                                     _logger.Error(Ex.Message);
+                                    BackToSettings(Steps.AddPDF);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
                                 PreviousButton.Visibility = Visibility.Hidden;
@@ -210,6 +216,8 @@ namespace WizardApplication
                                 catch (Exception ex)
                                 {
                                     _logger.Error(ex.Message);
+                                    BackToSettings(Steps.AddMIR);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
                                 PreviousButton.Visibility = Visibility.Hidden;
@@ -225,6 +233,8 @@ namespace WizardApplication
                                 catch (Exception ex)
                                 {
                                     _logger.Error(ex.Message);
+                                    BackToSettings(Steps.AddItineraryDriver);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
                                 PreviousButton.Visibility = Visibility.Hidden;
@@ -239,6 +249,8 @@ namespace WizardApplication
                                 catch (Exception Ex)
                                 {
                                     _logger.Error(Ex.Message);
+                                    BackToSettings(Steps.AddOPTAT);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
                                 PreviousButton.Visibility = Visibility.Hidden;
@@ -253,6 +265,8 @@ namespace WizardApplication
                                 catch (Exception Ex)
                                 {
                                     _logger.Error(Ex.Message);
+                                    BackToSettings(Steps.AddNULL);
+                                    break;
                                 }
                                 CancelButton.Visibility = Visibility.Hidden;
                                 PreviousButton.Visibility = Visibility.Hidden;
@@ -265,6 +279,17 @@ namespace WizardApplication
             {
                 _logger.Error("Error in WizardApplication MainWindow - OnNextClick() method as ", Ex);
             }
+        }
+
+        /// <summary>
+        /// After a failed write: back to the settings page, as Previous from the finish page, so
+        /// the user can correct the entries and click Next again, or cancel.
+        /// </summary>
+        private void BackToSettings(Steps settingsStep)
+        {
+            _whereWeAre = MainWindow.PageStatus.Next;
+            _step.Step = settingsStep;
+            MainView.GetInstance.AggregateWizardSteps.NextButtonContent = Fenvato.PrintManager.Common.Common.Resources.Languages.Resources.LABEL_NEXT;
         }
 
         private void OnPreviousClick(object sender, RoutedEventArgs e)
@@ -595,9 +620,18 @@ namespace WizardApplication
             // The folder is created only when a path was entered and does not exist yet. If Save
             // throws, this step is never reached and no folder is made. CreateDirectory also
             // creates any missing parent folders.
-            if (!String.IsNullOrEmpty(MainView.GetInstance.AggregateWizardSteps.MIRDirectory) && !Directory.Exists(MainView.GetInstance.AggregateWizardSteps.MIRDirectory))
+            // The section is saved by now, so a folder that cannot be made is only logged (the
+            // driver makes it on the first job).
+            try
             {
-                Directory.CreateDirectory(MainView.GetInstance.AggregateWizardSteps.MIRDirectory);
+                if (!String.IsNullOrEmpty(MainView.GetInstance.AggregateWizardSteps.MIRDirectory) && !Directory.Exists(MainView.GetInstance.AggregateWizardSteps.MIRDirectory))
+                {
+                    Directory.CreateDirectory(MainView.GetInstance.AggregateWizardSteps.MIRDirectory);
+                }
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex.Message);
             }
         }
 
