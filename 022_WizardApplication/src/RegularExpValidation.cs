@@ -268,11 +268,11 @@ namespace WizardApplication
                 {
                     var section = configuration.GetSection("DeviceDrivers/" + sectionKey.ToString());                    
                     // A section with no "add" entries gives null here, and a missing "Ordinal" key
-                    // gives null from the indexer; either throws on the next line.
+                    // gives null from the indexer; either counts as no match.
                     var dictionary = GetNameValueCollectionFromXml(section.SectionInformation.GetRawXml());
                     // Compares as text, so an ordinal stored as "07" doesn't match device number
                     // 7.
-                    if (dictionary["Ordinal"].ToString() == deviceNo.ToString())
+                    if (dictionary != null && dictionary["Ordinal"] == deviceNo.ToString())
                     {
                         ret = true;
                         break;
