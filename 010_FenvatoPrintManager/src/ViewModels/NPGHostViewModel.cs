@@ -56,20 +56,24 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "NPG";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "ClientID";
             configurationElement.Value = this.NPGHostHandler.ClientID;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Assembly";
             configurationElement.Value = this.NPGHostHandler.Assembly;
             configurationElementCollection.Add(configurationElement);
 
             // Both service addresses start empty, and UpdateSection does not rewrite them, so
             // values placed there later survive updates.
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Service Address";
             configurationElement.Value = string.Empty;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Alternate Service Address";
             configurationElement.Value = string.Empty;
             configurationElementCollection.Add(configurationElement);

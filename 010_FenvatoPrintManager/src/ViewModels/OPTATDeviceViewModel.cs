@@ -87,14 +87,17 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = "OPTAT";
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Ordinal";
             configurationElement.Value = this.OPTATDriver.Ordinal;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Driver";
             configurationElement.Value = this.OPTATDriver.DriverExecutable;
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Port";
             // The six serial settings are packed into one entry in the order port name, bits per
             // second, data bits, parity, stop bits, flow control, separated by a comma and a
@@ -103,6 +106,7 @@ namespace Fenvato.PrintManager.ViewModels
             configurationElement.Value = string.Format("{0}, {1}, {2}, {3}, {4}, {5}", this.OPTATDriver.PortName, this.OPTATDriver.BitsPerSecond, this.OPTATDriver.DataBits, this.OPTATDriver.Parity, this.OPTATDriver.StopBits, this.OPTATDriver.FlowControl);
             configurationElementCollection.Add(configurationElement);
 
+            configurationElement = new PrintManagerConfigurationElement();
             configurationElement.Key = "Append Form Feed";
             configurationElement.Value = this.OPTATDriver.AppendFormFeed;
             configurationElementCollection.Add(configurationElement);
