@@ -152,8 +152,12 @@ namespace Fenvato.PrintManager.OPTATDriver
         {
             Logger.Debug("Calling WriteDataAsync() method...");
 
-            if (InUse || _serialPortHandler == null)
-                return;
+            lock (_sync)
+            {
+                if (InUse || _serialPortHandler == null)
+                    return;
+                _status = DeviceStatusType.Idle;
+            }
 
             _whoWeAreBeingUsedBy = hostname;
 
@@ -164,8 +168,12 @@ namespace Fenvato.PrintManager.OPTATDriver
         {
             Logger.Debug("Calling TestDeviceAsync() method...");
 
-            if (InUse || _serialPortHandler == null)
-                return;
+            lock (_sync)
+            {
+                if (InUse || _serialPortHandler == null)
+                    return;
+                _status = DeviceStatusType.Idle;
+            }
 
             new Thread(() =>
             {
