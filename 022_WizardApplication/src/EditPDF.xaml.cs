@@ -462,6 +462,9 @@ namespace WizardApplication
                     catch (Exception ex)
                     {
                         Logger.Error(ex.Message);
+                        // Nothing was saved: stay on the edit page, so Next can be clicked again.
+                        _whereWeAre = PageStatus.Next;
+                        return;
                     }
                     this.FinishButton.Visibility = Visibility.Visible;
                     this.NextButton.Visibility = Visibility.Hidden;
