@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -37,12 +38,39 @@ namespace Fenvato.PrintManager.Tests
         }
 
         [Fact]
-        public void WcfServiceControllerStartsAndStopsOverNetTcp()
+        public void GpmResetStopsEveryRunningMonitor()
         {
-            var folder = Environment.GetEnvironmentVariable("SCM_STANDIN_DIR") ?? Path.Combine(Path.GetTempPath(), "scm-standin");
+            // Two native processes named as the monitor (GPMReset finds them by name): a copy of
+            // sleep. GPMReset must stop both and return; the relaunched copy exits at once.
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
-            var name = "GPM_Test_" + Guid.NewGuid().ToString("N");
-            File.WriteAllText(Path.Combine(folder, name), "Stopped");
+            File.WriteAllText(Path.Combine(folder, "GPM_Service.exe"), "Stopped");
+            var monitor = Path.Combine(folder, "Fenvato.PrintManager.TPMServiceMonitor");
+            File.Copy("/bin/sleep", monitor);
+            var monitors = new[] { Process.Start(monitor, "60"), Process.Start(monitor, "60") };
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GPMReset.exe") + "\"") { UseShellExecute = false };
+            info.EnvironmentVariables["SCM_STANDIN_DIR"] = folder;
+            using (var reset = Process.Start(info))
+            {
+                try
+                {
+                    Assert.True(reset.WaitForExit(20000));
+                    Assert.All(monitors, m => Assert.True(m.WaitForExit(5000)));
+                }
+                finally
+                {
+                    if (!reset.HasExited) { reset.Kill(); }
+                    foreach (var m in monitors) { if (!m.HasExited) { m.Kill(); } }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hosts the controller on a free net.tcp port as the tray monitor does, and calls it
+        /// through a channel.
+        /// </summary>
+        private static void OverNetTcp(Action<IServiceController> use)
+        {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -55,20 +83,52 @@ namespace Fenvato.PrintManager.Tests
             try
             {
                 var channelFactory = new ChannelFactory<IServiceController>(binding);
-                var serviceController = channelFactory.CreateChannel(new EndpointAddress(address));
-
-                serviceController.Start(name);
-                Assert.Equal(ServiceControllerStatus.Running, serviceController.CheckServiceStatus());
-                serviceController.Stop();
-                Assert.Equal(ServiceControllerStatus.Stopped, serviceController.CheckServiceStatus());
+                use(channelFactory.CreateChannel(new EndpointAddress(address)));
                 channelFactory.Close();
             }
             finally
             {
                 host.Close();
+            }
+        }
+
+        [Fact]
+        public void WcfServiceControllerStartsAndStopsOverNetTcp()
+        {
+            var folder = Environment.GetEnvironmentVariable("SCM_STANDIN_DIR") ?? Path.Combine(Path.GetTempPath(), "scm-standin");
+            Directory.CreateDirectory(folder);
+            var name = "GPM_Test_" + Guid.NewGuid().ToString("N");
+            File.WriteAllText(Path.Combine(folder, name), "Stopped");
+            try
+            {
+                OverNetTcp(serviceController =>
+                {
+                    serviceController.Start(name);
+                    Assert.Equal(ServiceControllerStatus.Running, serviceController.CheckServiceStatus());
+                    serviceController.Stop();
+                    Assert.Equal(ServiceControllerStatus.Stopped, serviceController.CheckServiceStatus());
+                });
+            }
+            finally
+            {
                 File.Delete(Path.Combine(folder, name));
                 File.Delete(Path.Combine(folder, name + ".log"));
             }
+        }
+
+        [Fact]
+        public void WcfServiceControllerReportsAFailedStartAndStopAsDeclaredFaults()
+        {
+            OverNetTcp(serviceController =>
+            {
+                // No stand-in file for this name: Start and Stop fail with the declared fault, and
+                // the channel stays usable for the monitor's status polling.
+                var name = "GPM_Missing_" + Guid.NewGuid().ToString("N");
+                var started = Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Start(name));
+                Assert.Contains(name, started.Detail.ErrorDetails);
+                Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Stop());
+                Assert.Equal(ServiceControllerStatus.Stopped, serviceController.CheckServiceStatus());
+            });
         }
     }
 }
