@@ -51,6 +51,30 @@ namespace Fenvato.PrintManager.Tests
         }
 
         [Fact]
+        public void JobAfterPauseAndResumePrintsLineFeedEndedLines()
+        {
+            var driver = new ItineraryDriver.ItineraryDriver(new NameValueCollection
+            {
+                { "Ordinal", "5" },
+                { "Windows Printer", Queue }
+            });
+            var done = new ManualResetEventSlim();
+            DeviceWriteSuccessEventArgs completed = null;
+            driver.WriteCompleted += (s, e) => { completed = e; done.Set(); };
+            driver.WriteFailed += (s, e) => done.Set();
+            driver.AcquisitionFailed += (s, e) => done.Set();
+
+            Assert.True(driver.Pause());
+            Assert.True(driver.Resume());
+            // Lines ended by LF alone, with a blank line among them.
+            var data = Encoding.UTF8.GetBytes("ITINERARY\n\nLine 2\nLine 3\n");
+            driver.WriteDataAsync("HOST1", data, data.Length);
+
+            Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
+            Assert.NotNull(completed);
+        }
+
+        [Fact]
         public void UnknownPrinterFailsAcquisition()
         {
             var driver = new ItineraryDriver.ItineraryDriver(new NameValueCollection

@@ -48,6 +48,23 @@ namespace Fenvato.PrintManager.Tests
         }
 
         [Fact]
+        public void JobAfterPauseAndResumeIsWritten()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var driver = NewDriver(directory);
+            var done = new ManualResetEvent(false);
+            driver.WriteCompleted += (s, e) => done.Set();
+
+            Assert.True(driver.Pause());
+            Assert.True(driver.Resume());
+            var data = Encoding.ASCII.GetBytes("AFTER RESUME");
+            driver.WriteDataAsync("HOST1", data, data.Length, tcnreference: "TCN8");
+
+            Assert.True(done.WaitOne(20000));
+            Assert.Equal("AFTER RESUME", File.ReadAllText(Path.Combine(directory, "AAAAAGAL.MIR")));
+        }
+
+        [Fact]
         public void TestPrintWritesAMirFile()
         {
             var directory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -25,5 +25,17 @@ namespace Fenvato.PrintManager.Tests
             Assert.Equal(HostAnswerback.OK, completed.HostAnswerback);
             Assert.Equal(DeviceStatusType.Available, driver.Status);
         }
+
+        [Fact]
+        public void ResumeAfterPauseLeavesTheDeviceAvailable()
+        {
+            var driver = new NULLDeviceDriver(new NameValueCollection { { "Ordinal", "3" } });
+
+            Assert.True(driver.Pause());
+            Assert.True(driver.Resume());
+
+            Assert.Equal(DeviceStatusType.Available, driver.Status);
+            Assert.False(driver.InUse);
+        }
     }
 }

@@ -53,6 +53,9 @@ namespace Fenvato.PrintManager.Tests
             using (var printer = new Printer(cable.PrinterEnd, true))
             using (var host = new PluginHost(cable.Folder(cable.Config("Fenvato.PrintManager.ElsavanATBDriver.dll", "Hardware")), TextWriter.Null))
             {
+                // Paused and resumed with no job running, the device takes the ticket.
+                Assert.True(host.Devices["Device"].Pause());
+                Assert.True(host.Devices["Device"].Resume());
                 var served = Task.Run(() => printer.ServeOne(10000));
 
                 var reply = Assert.IsType<DeviceData>(host.Print("Device", cable.TicketFile));
