@@ -283,10 +283,10 @@ namespace Fenvato.PrintManager
                     return;
                 }
 
-                // sourceHostFileName and hostConfig are the Host.config and Driver.config files
+                // sourceHostFileName and sourceDriverFileName are the Host.config and Driver.config files
                 // beside the executable. The file names are appended directly to BaseDirectory.
                 var sourceHostFileName = AppDomain.CurrentDomain.BaseDirectory + "Host.config";
-                var hostConfig = AppDomain.CurrentDomain.BaseDirectory + "Driver.config";
+                var sourceDriverFileName = AppDomain.CurrentDomain.BaseDirectory + "Driver.config";
                 // Adds a trailing backslash unless one is present, e.g. "C:\Backup" becomes
                 // "C:\Backup\".
                 var exportTarget = folderBrowser.SelectedPath.EndsWith("\\")
@@ -305,13 +305,13 @@ namespace Fenvato.PrintManager
                         MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         File.Copy(sourceHostFileName, exportTarget + "Host.config", true);
-                        File.Copy(hostConfig, exportTarget + "Driver.config", true);
+                        File.Copy(sourceDriverFileName, exportTarget + "Driver.config", true);
                     }
                 }
                 else
                 {
                     File.Copy(sourceHostFileName, exportTarget + "Host.config", true);
-                    File.Copy(hostConfig, exportTarget + "Driver.config", true);
+                    File.Copy(sourceDriverFileName, exportTarget + "Driver.config", true);
                 }
             }
             catch (Exception ex)
