@@ -601,7 +601,7 @@ namespace Fenvato.PrintManager
                 }
 
                 // Kept so the same row can be selected again after the list is rebuilt.
-                var lbxSelectedHost = this.lbxHostHandlers.SelectedIndex;
+                var selectedHostIndex = this.lbxHostHandlers.SelectedIndex;
                 var lbxHost = this.lbxHostHandlers.SelectedItem.ToString();
                 int number;
                 var result = Int32.TryParse(lbxHost.Substring(0, 1), out number);
@@ -808,7 +808,7 @@ namespace Fenvato.PrintManager
                         this.PopulateHostHandlers();
                         // Reselecting raises SelectionChanged, which rebuilds _hostHandler and
                         // _connectivityHandler from the saved section.
-                        this.lbxHostHandlers.SelectedIndex = lbxSelectedHost;
+                        this.lbxHostHandlers.SelectedIndex = selectedHostIndex;
                     }
                 }
 
