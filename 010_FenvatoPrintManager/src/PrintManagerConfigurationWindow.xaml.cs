@@ -613,23 +613,23 @@ namespace Fenvato.PrintManager
                 // the edited HostName. The cast is needed to call GetElementValue.
                 var configProperties = this._hostConfig.GetSection("HostHandlers/" + lbxHost) as PrintManagerConfigurationSection;
                 var configuredClientID = configProperties.GetElementValue("ClientID");
-                var configuredIsOVPNEnabled = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
+                var configuredConnectivity = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
 
                 // A stored InternalSSLSupport of "true", or no value at all, means SSL; any other
                 // value means VPN. A missing value on an LCN host also sets isBlackListed, so the
                 // key is appended below instead of updated. For NPG handlers the value read is
                 // empty, so they take the SSL path and get no such key.
-                if (configuredIsOVPNEnabled == "true" || string.IsNullOrEmpty(configuredIsOVPNEnabled))
+                if (configuredConnectivity == "true" || string.IsNullOrEmpty(configuredConnectivity))
                 {
-                    if (string.IsNullOrEmpty(configuredIsOVPNEnabled) && this._hostHandler.HandlerType == HostHandlerType.LCN)
+                    if (string.IsNullOrEmpty(configuredConnectivity) && this._hostHandler.HandlerType == HostHandlerType.LCN)
                     {
                         isBlackListed = true;
                     }
-                    configuredIsOVPNEnabled = PropertyConstants.LCN_CON_SSL;
+                    configuredConnectivity = PropertyConstants.LCN_CON_SSL;
                 }
                 else
                 {
-                    configuredIsOVPNEnabled = PropertyConstants.LCN_CON_VPN;
+                    configuredConnectivity = PropertyConstants.LCN_CON_VPN;
                 }
                 var newName = this._hostHandler.HostName.Trim();
                 // The new name gets the same digit prefix and dash mapping so it can be compared
@@ -643,7 +643,7 @@ namespace Fenvato.PrintManager
                 // Nothing is written unless the section name, client ID, connection mode or
                 // address list differs from what is stored. An unchanged handler goes straight to
                 // the flag reset.
-                if (configProperties.SectionInformation.Name != newName || configuredClientID != this._hostHandler.ClientID.Trim() || configuredIsOVPNEnabled != this._connectivityHandler.SSLConnectivity || configuredIPAddressList != this._connectivityHandler.ConfigIPAddress)
+                if (configProperties.SectionInformation.Name != newName || configuredClientID != this._hostHandler.ClientID.Trim() || configuredConnectivity != this._connectivityHandler.SSLConnectivity || configuredIPAddressList != this._connectivityHandler.ConfigIPAddress)
                 {
                     var hostGroup = this._hostConfig.GetSectionGroup("HostHandlers");
                     var hostConfigurationSectionCollection = hostGroup.Sections;
