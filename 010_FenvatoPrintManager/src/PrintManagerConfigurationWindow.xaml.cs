@@ -572,7 +572,7 @@ namespace Fenvato.PrintManager
                 // Only the address checks below clear this flag. While it stays true, the section
                 // is written back at the end.
                 this._applyingConnChanges = true;
-                bool isBlackListed = false;
+                bool isSslSupportKeyMissing = false;
                 this._hostHandler.HostName = Utilities.CollapseSpaces(this._hostHandler.HostName);
                 // A message box with only OK always returns OK, so the && only shows the warning;
                 // the branch runs whenever the name holds anything other than letters, digits or
@@ -616,14 +616,14 @@ namespace Fenvato.PrintManager
                 var configuredConnectivity = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
 
                 // A stored InternalSSLSupport of "true", or no value at all, means SSL; any other
-                // value means VPN. A missing value on an LCN host also sets isBlackListed, so the
+                // value means VPN. A missing value on an LCN host also sets isSslSupportKeyMissing, so the
                 // key is appended below instead of updated. For NPG handlers the value read is
                 // empty, so they take the SSL path and get no such key.
                 if (configuredConnectivity == "true" || string.IsNullOrEmpty(configuredConnectivity))
                 {
                     if (string.IsNullOrEmpty(configuredConnectivity) && this._hostHandler.HandlerType == HostHandlerType.LCN)
                     {
-                        isBlackListed = true;
+                        isSslSupportKeyMissing = true;
                     }
                     configuredConnectivity = PropertyConstants.LCN_CON_SSL;
                 }
@@ -702,10 +702,10 @@ namespace Fenvato.PrintManager
                     }
 
                     PrintManagerConfigurationElement instancesElement;
-                    // isBlackListed means the section had no InternalSSLSupport key, so a new
+                    // isSslSupportKeyMissing means the section had no InternalSSLSupport key, so a new
                     // element is appended; otherwise the existing one is overwritten. SSL is
                     // stored as "true" and clears the address, and VPN is stored as "false".
-                    if (isBlackListed)
+                    if (isSslSupportKeyMissing)
                     {
                         instancesElement = new PrintManagerConfigurationElement();
                         instancesElement.Key = "InternalSSLSupport";
