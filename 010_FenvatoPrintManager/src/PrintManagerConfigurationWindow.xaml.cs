@@ -1865,26 +1865,26 @@ namespace Fenvato.PrintManager
                 var hostConfigSections = this._hostConfig.GetSectionGroup("HostHandlers");
                 var hostConfigurationSectionCollection = hostConfigSections.Sections;
                 var enumerator = hostConfigurationSectionCollection.Keys.GetEnumerator();
-                var hostDrivers = new List<string>();
-                var hostDriver = 0;
+                var hostNames = new List<string>();
+                var hostIndex = 0;
                 while (enumerator.MoveNext())
                 {
                     // Reverses the section-name mapping for display. Every underscore is dropped
                     // and every dash becomes a space, so section "_3-Sided-Tray" lists as "3 Sided
                     // Tray".
-                    if (hostConfigurationSectionCollection.GetKey(hostDriver).Contains("_"))
+                    if (hostConfigurationSectionCollection.GetKey(hostIndex).Contains("_"))
                     {
-                        var deviceName = hostConfigurationSectionCollection.GetKey(hostDriver).Replace("_", string.Empty).Replace("-", " ");
-                        hostDrivers.Add(deviceName);
+                        var hostName = hostConfigurationSectionCollection.GetKey(hostIndex).Replace("_", string.Empty).Replace("-", " ");
+                        hostNames.Add(hostName);
                     }
                     else
                     {
-                        hostDrivers.Add(hostConfigurationSectionCollection.GetKey(hostDriver).Replace("-", " "));
+                        hostNames.Add(hostConfigurationSectionCollection.GetKey(hostIndex).Replace("-", " "));
                     }
 
-                    hostDriver++;
+                    hostIndex++;
                 }
-                this.lbxHostHandlers.ItemsSource = hostDrivers;
+                this.lbxHostHandlers.ItemsSource = hostNames;
                 // Selecting the first row raises SelectionChanged, which loads that host into the
                 // grids.
                 this.lbxHostHandlers.SelectedIndex = 0;
