@@ -1823,13 +1823,13 @@ namespace Fenvato.PrintManager
                 var deviceConfigurationSectionCollection = deviceConfigSections.Sections;
                 var enumerator = deviceConfigurationSectionCollection.Keys.GetEnumerator();
                 var deviceDrivers = new List<ListBoxDriverTemplate>();
-                var deviceDriver = 0;
+                var driverIndex = 0;
                 while (enumerator.MoveNext())
                 {
-                    var configProperties = this._driverConfig.GetSection("DeviceDrivers/" + deviceConfigurationSectionCollection.GetKey(deviceDriver)) as PrintManagerConfigurationSection;
+                    var configProperties = this._driverConfig.GetSection("DeviceDrivers/" + deviceConfigurationSectionCollection.GetKey(driverIndex)) as PrintManagerConfigurationSection;
                     ListBoxDriverTemplate deviceItem = new ListBoxDriverTemplate();
                     // Same display mapping as for hosts: "_2-Front-Desk" lists as "2 Front Desk".
-                    deviceItem.Device = deviceConfigurationSectionCollection.GetKey(deviceDriver).Contains("_") ? deviceConfigurationSectionCollection.GetKey(deviceDriver).Replace("_", string.Empty).Replace("-", " ") : deviceConfigurationSectionCollection.GetKey(deviceDriver).Replace("-", " ");
+                    deviceItem.Device = deviceConfigurationSectionCollection.GetKey(driverIndex).Contains("_") ? deviceConfigurationSectionCollection.GetKey(driverIndex).Replace("_", string.Empty).Replace("-", " ") : deviceConfigurationSectionCollection.GetKey(driverIndex).Replace("-", " ");
                     foreach (PrintManagerConfigurationElement element in configProperties.Instances.Cast<PrintManagerConfigurationElement>().Where(element => element.Key == "Ordinal"))
                     {
                         // The ordinal is read with Convert.ToInt32. Text that is not an integer
@@ -1838,7 +1838,7 @@ namespace Fenvato.PrintManager
                         deviceItem.Ordinal = Convert.ToInt32(element.Value);
                     }
                     deviceDrivers.Add(deviceItem);
-                    deviceDriver++;
+                    driverIndex++;
                 }
                 this.lbxDeviceDrivers.ItemsSource = deviceDrivers;
                 // Selecting the first row raises SelectionChanged, which loads that driver into
