@@ -1907,7 +1907,7 @@ namespace Fenvato.PrintManager
         /// </summary>
         private NameValueCollection GetNameValueCollectionFromXml(string xml)
         {
-            var idealNVC = new NameValueCollection();
+            var values = new NameValueCollection();
 
             using (XmlReader xmlReader = XmlReader.Create(new StringReader(xml)))
             {
@@ -1922,7 +1922,7 @@ namespace Fenvato.PrintManager
                     // read.
                     if (xmlReader.HasAttributes)
                     {
-                        idealNVC.Add(
+                        values.Add(
                             xmlReader.GetAttribute("key"),
                             xmlReader.GetAttribute("value"));
                     }
@@ -1933,12 +1933,12 @@ namespace Fenvato.PrintManager
             }
 
             // Callers get null, not an empty collection, when the section has no add elements.
-            if (idealNVC.Count == 0)
+            if (values.Count == 0)
             {
-                idealNVC = null;
+                values = null;
             }
 
-            return idealNVC;
+            return values;
         }
 
         /// <summary>
