@@ -1963,8 +1963,7 @@ namespace Fenvato.PrintManager
             {
                 return false;
             }
-            var ConfigSection2 = config.GetSectionGroup(sectionGroupNameToRead);
-            return ConfigSection2 != null;
+            return config.GetSectionGroup(sectionGroupNameToRead) != null;
         }
 
         /// <summary>
