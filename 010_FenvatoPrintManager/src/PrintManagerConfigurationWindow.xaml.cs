@@ -243,7 +243,7 @@ namespace Fenvato.PrintManager
         {
             // In VPN mode the window will not close while the entered address fails
             // RestrictUnwantedCharacters.
-            if (this._connectivityHandler != null && (this._connectivityHandler.SSLConnectivity == PropertyConstants.LCN_CON_VPN.ToString())
+            if (this._connectivityHandler != null && (this._connectivityHandler.SSLConnectivity == PropertyConstants.LCN_CON_VPN)
                 && !RestrictUnwantedCharacters(this._connectivityHandler.ConfigIPAddress))
             {
                 MessageBox.Show(LanguageResources.MESSAGE_PROPERTY_GRID_VALUE_EMPTY, LanguageResources.TITLE_PRINT_MANAGER_CONFIGURATION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -402,15 +402,15 @@ namespace Fenvato.PrintManager
                 // value at all, gives SSL, and any other stored value gives VPN.
                 if (Convert.ToString(configPropertyValuesCollection["InternalSSLSupport"]) == "true" || (configPropertyValuesCollection["Type"].ToString() == "LCN" && configPropertyValuesCollection["InternalSSLSupport"] == null))
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL;
                 }
                 else if ((configPropertyValuesCollection != null) && (configPropertyValuesCollection["InternalSSLSupport"] == null))
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL;
                 }
                 else
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_VPN.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_VPN;
                 }
                 // Enum.Parse is case-sensitive. A Type that names no HostHandlerType member
                 // throws, the catch logs it, and the grids keep the previous handler.
