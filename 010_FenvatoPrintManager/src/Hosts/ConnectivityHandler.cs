@@ -69,7 +69,7 @@ namespace Fenvato.PrintManager.Hosts
 		}
 
 		//Private methods
-		private void SetBrowsableProperty(string propertyName, bool isBool)
+		private void SetBrowsableProperty(string propertyName, bool browsable)
 		{
 			// The lookup is by type, so the Browsable attributes changed below are shared by every
 			// instance of this class.
@@ -87,16 +87,16 @@ namespace Fenvato.PrintManager.Hosts
 
 			if (propertyName == "SSLConnectivity")
 			{
-				attributeProperty1.SetValue(browsableAttribute1, isBool);
+				attributeProperty1.SetValue(browsableAttribute1, browsable);
 				// When SSL connectivity is chosen, the Config IP Address row is hidden. Any other
 				// value shows it.
 				if (SSLConnectivity == HostWizard.PropertyConstants.LCN_CON_SSL.ToString())
 				{
-					attributeProperty2.SetValue(browsableAttribute2, !isBool);
+					attributeProperty2.SetValue(browsableAttribute2, !browsable);
 				}
 				else
 				{
-					attributeProperty2.SetValue(browsableAttribute2, isBool);
+					attributeProperty2.SetValue(browsableAttribute2, browsable);
 				}
 			}
 
