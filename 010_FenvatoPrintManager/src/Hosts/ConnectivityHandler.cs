@@ -90,7 +90,7 @@ namespace Fenvato.PrintManager.Hosts
 				attributeProperty1.SetValue(browsableAttribute1, browsable);
 				// When SSL connectivity is chosen, the Config IP Address row is hidden. Any other
 				// value shows it.
-				if (SSLConnectivity == HostWizard.PropertyConstants.LCN_CON_SSL.ToString())
+				if (SSLConnectivity == HostWizard.PropertyConstants.LCN_CON_SSL)
 				{
 					attributeProperty2.SetValue(browsableAttribute2, !browsable);
 				}
