@@ -1241,7 +1241,6 @@ namespace Fenvato.PrintManager
                     }
                     instance.SectionName = newName;
                     instance.Instances = configProperties.Instances;
-                    instance.SectionName = newName;
                     // As with hosts, a rename removes the old section and adds one under newName
                     // that shares the same Instances.
                     deviceConfigurationSectionCollection.Remove(configProperties.SectionInformation.Name);
