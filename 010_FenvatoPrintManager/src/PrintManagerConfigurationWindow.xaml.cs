@@ -1219,7 +1219,7 @@ namespace Fenvato.PrintManager
                     {
                         this.UpdateATBSection(collectionElement);
                         this.UpdatePdfSection(collectionElement);
-                        this.UpdateItineraySection(collectionElement);
+                        this.UpdateItinerarySection(collectionElement);
                         this.UpdateMirSection(collectionElement);
                         this.UpdateOPTATSection(collectionElement);
                         this.UpdateNULLSection(collectionElement);
@@ -1306,7 +1306,7 @@ namespace Fenvato.PrintManager
 
                             this.UpdateATBSection(collectionElement);
                             this.UpdatePdfSection(collectionElement);
-                            this.UpdateItineraySection(collectionElement);
+                            this.UpdateItinerarySection(collectionElement);
                             this.UpdateMirSection(collectionElement);
                             this.UpdateOPTATSection(collectionElement);
                             this.UpdateNULLSection(collectionElement);
@@ -2085,7 +2085,7 @@ namespace Fenvato.PrintManager
         /// UPdate itinerary section
         /// </summary>
         /// <param name="collectionElement"> collectionElement </param>
-        private void UpdateItineraySection(PrintManagerConfigurationElement collectionElement)
+        private void UpdateItinerarySection(PrintManagerConfigurationElement collectionElement)
         {
             try
             {
