@@ -24,31 +24,31 @@ namespace Fenvato.PrintManager.TemplateSelectors
             {
                 return wnd.FindResource("EmptyListDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.PDF)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.PDF)
             {
                 return wnd.FindResource("PDFDeviceDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.ITINERARY)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.ITINERARY)
             {
                 return wnd.FindResource("ITINDeviceDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.MIR)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.MIR)
             {
                 return wnd.FindResource("MIRDeviceDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.ApolloATB)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.ApolloATB)
             {
                 return wnd.FindResource("ATBDeviceDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.ElsavanATB)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.ElsavanATB)
             {
                 return wnd.FindResource("ATBDeviceDataTemplate") as DataTemplate;
             }
-			else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.OPTAT)
+			else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.OPTAT)
             {
                 return wnd.FindResource("OPTATDeviceDataTemplate") as DataTemplate;
             }
-            else if (((PMDriver.DriverBase)viewModel.DeviceDriver).DriverType == PMDriver.DriverType.NULL)
+            else if (viewModel.DeviceDriver.DriverType == PMDriver.DriverType.NULL)
             {
                 return wnd.FindResource("NULLDeviceDataTemplate") as DataTemplate;
             }
