@@ -21,11 +21,11 @@ namespace Fenvato.PrintManager.TemplateSelectors
             {
                 return wnd.FindResource("EmptyListDataTemplate") as DataTemplate;
             }
-			else if (((PMHost.HostHandlerBase)viewModel.HostHandler).HandlerType == PMHost.HostHandlerType.LCN)
+			else if (viewModel.HostHandler.HandlerType == PMHost.HostHandlerType.LCN)
             {
                 return wnd.FindResource("LCNHostDataTemplate") as DataTemplate;
             }
-			else if (((PMHost.HostHandlerBase)viewModel.HostHandler).HandlerType == PMHost.HostHandlerType.NPG)
+			else if (viewModel.HostHandler.HandlerType == PMHost.HostHandlerType.NPG)
             {
                 return wnd.FindResource("NPGHostDataTemplate") as DataTemplate;
             }
