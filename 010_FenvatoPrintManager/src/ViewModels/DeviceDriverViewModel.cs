@@ -59,7 +59,7 @@ namespace Fenvato.PrintManager.ViewModels
                 }
 				// The handler is detached from the old driver before the new one is attached, so a
 				// replaced driver no longer flags this view model as dirty.
-				_deviceDriver = value as PMDriver.DriverBase;
+				_deviceDriver = value;
                 if (null != _deviceDriver)
                 {
                     // The name at load time is kept because the configuration section is found by
