@@ -126,7 +126,7 @@ namespace Fenvato.PrintManager.ViewModels
             // in Add.
             string tempdevicedrivername = (!string.IsNullOrEmpty(_originalDriverName) && Utilities.IsInteger(_originalDriverName.Substring(0, 1)) == true) ? "_" + _originalDriverName : _originalDriverName;
             tempdevicedrivername = tempdevicedrivername.Replace(" ", "-");
-			ConfigurationSection section = (ConfigurationSection)config.GetSection("DeviceDrivers" + "/" + tempdevicedrivername);
+			ConfigurationSection section = config.GetSection("DeviceDrivers" + "/" + tempdevicedrivername);
             if (null == section)
                 return false;
             ConfigurationSectionGroup sectionGroup = config.GetSectionGroup("DeviceDrivers");
