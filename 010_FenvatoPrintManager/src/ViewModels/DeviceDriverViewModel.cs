@@ -195,7 +195,6 @@ namespace Fenvato.PrintManager.ViewModels
 			PMConfig.PrintManagerConfigurationSection config_section = new PMConfig.PrintManagerConfigurationSection();
             config_section.SectionName = tempnewdevicedrivername;
             config_section.Instances = section.Instances;
-			config_section.SectionName = tempnewdevicedrivername;
 			// A rename is done by removing the old section and adding a new one under the new name
 			// that reuses the same instances.
 			groupSections.Remove(section.SectionInformation.Name);
