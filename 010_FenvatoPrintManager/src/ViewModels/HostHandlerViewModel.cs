@@ -267,7 +267,6 @@ namespace Fenvato.PrintManager.ViewModels
 
             dynamicSection.SectionName = instanceName;
             dynamicSection.Instances = section.Instances;
-            dynamicSection.SectionName = instanceName;
 
             // A rename is done as remove plus add under the new name, keeping the same instances.
             collection.Remove(section.SectionInformation.Name);
