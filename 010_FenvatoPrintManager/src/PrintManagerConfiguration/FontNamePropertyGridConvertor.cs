@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.ComponentModel;
 using System.Drawing.Text;
 
@@ -31,9 +30,7 @@ namespace Fenvato.PrintManager.PrintManagerConfiguration
                     fontNames[i] = fontFamilies[i].Name;
                 }
 
-                // The cast picks the ICollection constructor overload, which the array already
-                // satisfies.
-                return new StandardValuesCollection((ICollection) fontNames);
+                return new StandardValuesCollection(fontNames);
             }
         }
 
