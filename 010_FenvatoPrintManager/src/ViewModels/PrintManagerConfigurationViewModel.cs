@@ -49,15 +49,15 @@ namespace Fenvato.PrintManager.ViewModels
                 // Both visibility properties are computed from the tab index, so they must be
                 // announced again whenever the index changes.
                 RaisedPropertyChanged("SelectedTabIndex");
-                RaisedPropertyChanged("HostContentVisibilty");
-                RaisedPropertyChanged("DeviceContentVisibilty");
+                RaisedPropertyChanged("HostContentVisibility");
+                RaisedPropertyChanged("DeviceContentVisibility");
             }
         }
 
         /// <summary>
         /// Gets purchase host content visibility property
         /// </summary>
-        public Visibility HostContentVisibilty
+        public Visibility HostContentVisibility
         {
             get
             {
@@ -98,7 +98,7 @@ namespace Fenvato.PrintManager.ViewModels
         /// <summary>
         /// Gets Device content visibility property
         /// </summary>
-        public Visibility DeviceContentVisibilty
+        public Visibility DeviceContentVisibility
         {
             get
             {
