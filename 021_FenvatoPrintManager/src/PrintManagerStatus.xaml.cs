@@ -24,7 +24,7 @@ namespace Fenvato.PrintManager
         /// regardless of the cap.
         /// </summary>
         private const int MaximumStatusMessageCount = 1000;
-        private const string NamedPipeAddress = "netNamedPipeBinding_GPMService";
+        private const string EndpointConfigurationName = "netNamedPipeBinding_GPMService";
         private static readonly ILogger Logger = new Log4NetLoggingService().GetLogger("PMServiceLog");
         private ServiceHost _serviceHost;
         private IClientToServerMessages _clientServerChannel;
@@ -918,7 +918,7 @@ namespace Fenvato.PrintManager
                 }
 
                 // Set up a communication channel
-                var channelFactory = new ChannelFactory<IClientToServerMessages>(NamedPipeAddress);
+                var channelFactory = new ChannelFactory<IClientToServerMessages>(EndpointConfigurationName);
                 _clientServerChannel = channelFactory.CreateChannel();
                 return _clientServerChannel;
             }
