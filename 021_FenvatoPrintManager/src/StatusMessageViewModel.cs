@@ -12,10 +12,10 @@ namespace Fenvato.PrintManager
 
         public string MessageText { get; set; }
 
-        public StatusMessageViewModel(StatusType statusType, string messgeText)
+        public StatusMessageViewModel(StatusType statusType, string messageText)
         {
             StatusType = statusType;
-            MessageText = messgeText;
+            MessageText = messageText;
         }
     }
 }

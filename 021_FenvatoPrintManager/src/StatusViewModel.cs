@@ -53,10 +53,10 @@ namespace Fenvato.PrintManager
         /// <summary>
         /// Assigns fields directly, so construction raises no property change events.
         /// </summary>
-        public StatusViewModel(StatusType statusType, string messgeText)
+        public StatusViewModel(StatusType statusType, string messageText)
         {
             _statusType = statusType;
-            _messageText = messgeText;
+            _messageText = messageText;
         }
 
         #endregion
