@@ -35,7 +35,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
         private IServiceController _serviceController;
         private DispatcherTimer _timer;
         private ToolStripMenuItem _statusItem, _startItem, _stopItem, _closeItem, _restartItem, _helpItem;
-        private AboutGPMWindow _aboutPmc;
+        private AboutGPMWindow _aboutWindow;
         private PrintManagerStatus _printManagerStatusWindow;
         private static readonly string ServiceName = ConfigurationManager.AppSettings["ServiceName"];
         private static readonly ILogger Logger = new Log4NetLoggingService().GetLogger("PMServiceLog");
@@ -373,12 +373,12 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
 
         private void OnHelpClick(object sender, EventArgs e)
         {
-            if (_aboutPmc == null)
+            if (_aboutWindow == null)
             {
-                _aboutPmc = new AboutGPMWindow();
-                _aboutPmc.Closing += OnAboutClosing;
+                _aboutWindow = new AboutGPMWindow();
+                _aboutWindow.Closing += OnAboutClosing;
             }
-            _aboutPmc.Show();
+            _aboutWindow.Show();
         }
 
         private void OnGpmNetHelpClick(object sender, EventArgs e)
@@ -388,7 +388,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
 
         private void OnAboutClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            _aboutPmc.Hide();
+            _aboutWindow.Hide();
             // Closing is cancelled and the window is only hidden, so OnHelpClick can reuse the
             // same instance.
             e.Cancel = true;
