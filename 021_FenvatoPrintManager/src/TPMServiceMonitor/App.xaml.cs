@@ -506,14 +506,14 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
             IPEndPoint[] ipEndPoints = ipGlobalProperties.GetActiveTcpListeners();
             // Only listening TCP sockets are checked. Ports used by outgoing connections or UDP
             // are not excluded.
-            List<int> Port = ipEndPoints.Select(p => p.Port).ToList<int>();
+            List<int> listeningPorts = ipEndPoints.Select(p => p.Port).ToList<int>();
 
             int unusedPort = 0;
             // endPort is exclusive, so 65535 itself is never returned. The listener list is a
             // snapshot, so another process may still take the port before the host opens it.
             for (int i = firstPort; i < endPort; i++)
             {
-                if (!Port.Contains(i))
+                if (!listeningPorts.Contains(i))
                 {
                     unusedPort = i;
                     break;
