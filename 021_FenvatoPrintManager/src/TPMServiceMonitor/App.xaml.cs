@@ -497,7 +497,7 @@ namespace Fenvato.PrintManager.TPMServiceMonitor
         {
             // Start of the dynamic/private port range. An explicit startPort replaces it.
             int firstPort = 49152;
-            int endPort = 65535;
+            int endPort = IPEndPoint.MaxPort;
 
             if (startPort != 0)
                 firstPort = startPort;
