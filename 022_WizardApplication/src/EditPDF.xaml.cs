@@ -531,7 +531,7 @@ namespace WizardApplication
 
 
             PrintManagerConfigurationElementCollection properties = new PrintManagerConfigurationElementCollection();
-            PrintManagerConfigurationSection itineraryDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection pdfDriverSection = new PrintManagerConfigurationSection();
 
             int leadingDigit;
             string sectionName = Fenvato.PrintManager.Common.Utilities.CollapseSpaces(DeviceName.Trim()).Replace(' ', '-');
@@ -540,13 +540,13 @@ namespace WizardApplication
             // Substring throw before anything is written.
             if (!int.TryParse(sectionName.Substring(0, 1), out leadingDigit))
             {
-                itineraryDriverSection.SectionName = sectionName;
+                pdfDriverSection.SectionName = sectionName;
             }
             else
             {
-                itineraryDriverSection.SectionName = APPEND_PATTERN + sectionName;
+                pdfDriverSection.SectionName = APPEND_PATTERN + sectionName;
             }
-            CreateSectionGroup(config, itineraryDriverSection);
+            CreateSectionGroup(config, pdfDriverSection);
             PrintManagerConfigurationElement type = new PrintManagerConfigurationElement() { Key = "Type", Value = "PDF" };
             PrintManagerConfigurationElement ordinal = new PrintManagerConfigurationElement() { Key = "Ordinal", Value = DeviceNo };
             PrintManagerConfigurationElement driver = new PrintManagerConfigurationElement() { Key = "Driver", Value = "Fenvato.PrintManager.PDFPrintDriver.dll" };
@@ -580,21 +580,21 @@ namespace WizardApplication
             pdfPageSettings.Value = pageSettingStr;
             properties.Add(pdfPageSettings);
             properties.Add(pdfpgstng);
-            itineraryDriverSection.Instances = properties;
+            pdfDriverSection.Instances = properties;
 
             PrintManagerConfigurationSection pmc = new PrintManagerConfigurationSection();
             ConfigurationSectionGroup deviceDriversGroup = config.GetSectionGroup("DeviceDrivers");
             if (deviceDriversGroup != null)
             {
                 var deviceDriverSections = deviceDriversGroup.Sections;
-                pmc.SectionName = itineraryDriverSection.SectionName;
-                pmc.Instances = itineraryDriverSection.Instances;
-                pmc.SectionName = itineraryDriverSection.SectionName;
+                pmc.SectionName = pdfDriverSection.SectionName;
+                pmc.Instances = pdfDriverSection.Instances;
+                pmc.SectionName = pdfDriverSection.SectionName;
                 // Removing and re-adding replaces any existing section of this name, so only the
                 // keys added above remain in it.
-                deviceDriverSections.Remove(itineraryDriverSection.SectionName);
-                itineraryDriverSection.SectionInformation.ForceSave = true;
-                deviceDriverSections.Add(itineraryDriverSection.SectionName, pmc);
+                deviceDriverSections.Remove(pdfDriverSection.SectionName);
+                pdfDriverSection.SectionInformation.ForceSave = true;
+                deviceDriverSections.Add(pdfDriverSection.SectionName, pmc);
                 // With forceSaveAll set to true, every section is written, including ones that
                 // were not modified.
                 config.Save(ConfigurationSaveMode.Minimal, true);
