@@ -601,7 +601,7 @@ namespace WizardApplication
             }
         }
 
-        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection itineraryDriverSection)
+        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection driverSection)
         {
             ConfigurationSectionGroup sectionGroup = new ConfigurationSectionGroup();
             ConfigurationSectionGroup deviceDriversGroup = config.SectionGroups.Get("DeviceDrivers");
@@ -614,9 +614,9 @@ namespace WizardApplication
 
             // An existing section is left in place here; its content is replaced by the caller's
             // Remove and Add.
-            bool groupExists = sectionGroup.Sections.Keys.Cast<object>().Any(item => item.ToString() == itineraryDriverSection.SectionName);
+            bool groupExists = sectionGroup.Sections.Keys.Cast<object>().Any(item => item.ToString() == driverSection.SectionName);
 
-            if (!groupExists) { sectionGroup.Sections.Add(itineraryDriverSection.SectionName, itineraryDriverSection); }
+            if (!groupExists) { sectionGroup.Sections.Add(driverSection.SectionName, driverSection); }
         }
 
         private void OnFormCodeSelectionChanged(object sender, SelectionChangedEventArgs e)
