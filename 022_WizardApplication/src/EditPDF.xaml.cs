@@ -582,19 +582,19 @@ namespace WizardApplication
             properties.Add(pdfpgstng);
             pdfDriverSection.Instances = properties;
 
-            PrintManagerConfigurationSection pmc = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection newSection = new PrintManagerConfigurationSection();
             ConfigurationSectionGroup deviceDriversGroup = config.GetSectionGroup("DeviceDrivers");
             if (deviceDriversGroup != null)
             {
                 var deviceDriverSections = deviceDriversGroup.Sections;
-                pmc.SectionName = pdfDriverSection.SectionName;
-                pmc.Instances = pdfDriverSection.Instances;
-                pmc.SectionName = pdfDriverSection.SectionName;
+                newSection.SectionName = pdfDriverSection.SectionName;
+                newSection.Instances = pdfDriverSection.Instances;
+                newSection.SectionName = pdfDriverSection.SectionName;
                 // Removing and re-adding replaces any existing section of this name, so only the
                 // keys added above remain in it.
                 deviceDriverSections.Remove(pdfDriverSection.SectionName);
                 pdfDriverSection.SectionInformation.ForceSave = true;
-                deviceDriverSections.Add(pdfDriverSection.SectionName, pmc);
+                deviceDriverSections.Add(pdfDriverSection.SectionName, newSection);
                 // With forceSaveAll set to true, every section is written, including ones that
                 // were not modified.
                 config.Save(ConfigurationSaveMode.Minimal, true);
