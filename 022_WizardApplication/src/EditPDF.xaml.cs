@@ -589,7 +589,6 @@ namespace WizardApplication
                 var deviceDriverSections = deviceDriversGroup.Sections;
                 newSection.SectionName = pdfDriverSection.SectionName;
                 newSection.Instances = pdfDriverSection.Instances;
-                newSection.SectionName = pdfDriverSection.SectionName;
                 // Removing and re-adding replaces any existing section of this name, so only the
                 // keys added above remain in it.
                 deviceDriverSections.Remove(pdfDriverSection.SectionName);
