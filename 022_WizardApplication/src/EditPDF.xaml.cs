@@ -292,10 +292,10 @@ namespace WizardApplication
             return (config.GetSectionGroup(sectionGroupNameToRead) == null ? false : true);
         }
 
-        private void PopulateFormCode(string nvCollection)
+        private void PopulateFormCode(string pageSettings)
         {
             string[] keys;
-            keys = nvCollection.Split(';');
+            keys = pageSettings.Split(';');
             MainView.GetInstance.PDFPrinter.PDFPageSettings.Clear();
             // The stored string ends with ';' (see AddPDFConfiguration), so the last split element
             // is empty and the loop stops at Length - 1 to skip it. For "ABCD,15;WXYZ,7;" the
