@@ -277,16 +277,16 @@ namespace WizardApplication
 
         private bool GetConfig(string configFileName, out Configuration config, string sectionGroupNameToRead)
         {
-            string installDirectory = AppDomain.CurrentDomain.BaseDirectory + @"\" + configFileName;
+            string configFilePath = AppDomain.CurrentDomain.BaseDirectory + @"\" + configFileName;
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = installDirectory;
+            map.ExeConfigFilename = configFilePath;
 
             // OpenMappedExeConfiguration is called before the existence check so the out parameter
             // is assigned on every path. For a missing file it yields an empty configuration and
             // the method returns false. Callers here ignore the result.
             config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
-            if (!File.Exists(installDirectory))
+            if (!File.Exists(configFilePath))
                 return false;
 
             return (config.GetSectionGroup(sectionGroupNameToRead) == null ? false : true);
@@ -487,8 +487,8 @@ namespace WizardApplication
         {
             // Windows file names are case-insensitive, so "Driver.config" opens the same file as
             // the "Driver.Config" used by GetConfig.
-            string installDirectory = AppDomain.CurrentDomain.BaseDirectory + @"\" + "Driver.config";
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap() { ExeConfigFilename = installDirectory };
+            string configFilePath = AppDomain.CurrentDomain.BaseDirectory + @"\" + "Driver.config";
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap() { ExeConfigFilename = configFilePath };
             var config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
             return config;
