@@ -393,9 +393,9 @@ namespace WizardApplication
 
             ServiceController serviceController;
             serviceController = new ServiceController("GPM_Service.exe");
-            Process[] tpmityMonitorProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
+            Process[] monitorProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
 
-            Process tpmityMonitorProcess = (tpmityMonitorProcesses.Length > 0 ? tpmityMonitorProcesses[0] : null);
+            Process monitorProcess = (monitorProcesses.Length > 0 ? monitorProcesses[0] : null);
             if (serviceController.Status == ServiceControllerStatus.Stopped)
             {
             }
