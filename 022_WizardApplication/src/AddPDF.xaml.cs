@@ -33,7 +33,7 @@ namespace WizardApplication
         /// Checkbox true if click on configurebutton
         /// </summary>
         public bool isClicked = false;
-        public bool isCheck = false;
+        public bool isDuplicate = false;
         public string formCodeTextBox_TextChanged= "";
         
         /// <summary>
@@ -283,10 +283,10 @@ namespace WizardApplication
                 // not from the list row the user last selected.
                 ConfigurePrinterSettings(pdfpgsetting.FormCode);
                 pdfpgsetting.Bin = MainView.GetInstance.PDFPrinter.Bin;
-                // CheckFormCode reports its result through the isCheck field as well as its return
+                // CheckFormCode reports its result through the isDuplicate field as well as its return
                 // value. The next line reads the field, so both must stay in step.
                 CheckFormCode(isClicked, pdfpgsetting);
-                var result = this.isCheck;
+                var result = this.isDuplicate;
                 if (!(result))
                 {
                     if (MainView.GetInstance.PDFPrinter.SelectedPageSetting != null)
@@ -336,7 +336,7 @@ namespace WizardApplication
         {
             try
             {
-                this.isCheck = false;
+                this.isDuplicate = false;
 
               // The duplicate scan runs only once isClicked is true. It is set in the finally
               // block of the add handler, so the scan starts from the second Add click. Before the
@@ -349,19 +349,19 @@ namespace WizardApplication
                         
                         
                         // Ordinal, case-sensitive comparison, so "AB12" and "ab12" count as
-                        // different form codes. The first match stops the scan with isCheck set to
+                        // different form codes. The first match stops the scan with isDuplicate set to
                         // true.
                         if (pdfpgsetting.FormCode == MainView.GetInstance.PDFPrinter.PDFPageSettings[i].FormCode.ToString())
                         {
                             errormsglbl.Visibility = Visibility.Visible;
                             formCodeTextBox.BorderBrush = Brushes.Red;
                             formCodeTextBox.BorderThickness = new Thickness(2, 2, 2, 2);
-                            this.isCheck = true;
+                            this.isDuplicate = true;
                             break;
                         }
                         else
                         {
-                            this.isCheck = false;
+                            this.isDuplicate = false;
                             errormsglbl.Visibility = Visibility.Hidden;
                         }
                     }
@@ -374,7 +374,7 @@ namespace WizardApplication
                 Logger.Error("Error in WizardApplication AddPDF - CheckFormCode() method as ", ex);
             }
 
-            return this.isCheck;
+            return this.isDuplicate;
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace WizardApplication
         Configuration _driverConfig;
         Configuration _hostConfig;
         public bool IsChangesMade { get; set; }
-        public bool isCheck = false;
+        public bool isDuplicate = false;
         bool _hasChanges = false;
         public string formCodeTextBox_TextChanged;
         public string pdfPageSetting;
@@ -323,8 +323,8 @@ namespace WizardApplication
                    // PDFPageSettings was cleared above, so this drops a form code only when it
                    // repeats one earlier in the same stored string. As a side effect,
                    // CheckFormCode also shows the duplicate label and hides Next.
-                   bool ischeck = CheckFormCode(isClicked, pdfpgsetting);
-                   if (!ischeck)
+                   bool isDuplicate = CheckFormCode(isClicked, pdfpgsetting);
+                   if (!isDuplicate)
                    {
                        // ConfigurePrinterSettings has just replaced SelectedPageSetting with the
                        // values read for this form code. The layout therefore comes from the
@@ -685,8 +685,8 @@ namespace WizardApplication
                     ConfigurePrinterSettings(pdfpgsetting.FormCode);
                     
                     pdfpgsetting.Bin = MainView.GetInstance.PDFPrinter.Bin;
-                    bool ischeck = CheckFormCode(isClicked, pdfpgsetting);
-                    if (!ischeck)
+                    bool isDuplicate = CheckFormCode(isClicked, pdfpgsetting);
+                    if (!isDuplicate)
                     {
                         if (MainView.GetInstance.PDFPrinter.SelectedPageSetting != null)
                         {
@@ -732,7 +732,7 @@ namespace WizardApplication
 
 
         /// <summary>
-        /// isCheck is a field, so when the list is empty or isClicked is false the loop does not
+        /// isDuplicate is a field, so when the list is empty or isClicked is false the loop does not
         /// run and the result is whatever the previous call left. The comparison is case-sensitive,
         /// so "abcd" and "ABCD" both pass.
         /// </summary>
@@ -753,12 +753,12 @@ namespace WizardApplication
                                 formCodeTextBox.BorderBrush = Brushes.Red;
                                 formCodeTextBox.BorderThickness = new Thickness(2, 2, 2, 2);
                                 NextButton.Visibility = Visibility.Hidden;
-                                isCheck = true;
+                                isDuplicate = true;
                                 break;
                             }
                             else
                             {
-                                isCheck = false;
+                                isDuplicate = false;
                                 label1.Visibility = Visibility.Hidden;
                             }
                         }
@@ -769,7 +769,7 @@ namespace WizardApplication
             {
                 Logger.Error("Error in WizardApplication AddPDF - CheckFormCode() method as ", ex);
             }
-            return isCheck;
+            return isDuplicate;
         }
 
         /// <summary>
