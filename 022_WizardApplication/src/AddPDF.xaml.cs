@@ -286,8 +286,7 @@ namespace WizardApplication
                 // CheckFormCode reports its result through the isDuplicate field as well as its return
                 // value. The next line reads the field, so both must stay in step.
                 CheckFormCode(isClicked, pdfpgsetting);
-                var result = this.isDuplicate;
-                if (!(result))
+                if (!this.isDuplicate)
                 {
                     if (MainView.GetInstance.PDFPrinter.SelectedPageSetting != null)
                     {
