@@ -289,7 +289,7 @@ namespace WizardApplication
             if (!File.Exists(configFilePath))
                 return false;
 
-            return (config.GetSectionGroup(sectionGroupNameToRead) == null ? false : true);
+            return config.GetSectionGroup(sectionGroupNameToRead) != null;
         }
 
         private void PopulateFormCode(string pageSettings)
