@@ -304,7 +304,7 @@ namespace WizardApplication
             for (int g = 0; g < keys.Length - 1; g++)
             {
                 string[] str = null;
-                str = keys[g].ToString().Split(',');
+                str = keys[g].Split(',');
                 try
                 {
                     WizardApplication.Classes.PDFPageSetting pdfpgsetting = new WizardApplication.Classes.PDFPageSetting();
