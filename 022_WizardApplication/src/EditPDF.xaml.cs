@@ -449,8 +449,7 @@ namespace WizardApplication
                 _whereWeAre = PageStatus.Finish;
                 MainView.GetInstance.AggregateWizardSteps.NextButtonContent = Fenvato.PrintManager.Common.Common.Resources.Languages.Resources.LABEL_FINISH;
                 // selectedItem is set only by CommonDialog_StepObjectSent and starts at 0.
-                int index = selectedItem;
-                if (index == 0)
+                if (selectedItem == 0)
                 {
                     _step.Step = Steps.FinishPDF;
                     try
