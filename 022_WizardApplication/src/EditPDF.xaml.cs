@@ -488,9 +488,7 @@ namespace WizardApplication
             // the "Driver.Config" used by GetConfig.
             string configFilePath = AppDomain.CurrentDomain.BaseDirectory + @"\" + "Driver.config";
             ExeConfigurationFileMap map = new ExeConfigurationFileMap() { ExeConfigFilename = configFilePath };
-            var config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-
-            return config;
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
         }
         public string DeviceName
         {
