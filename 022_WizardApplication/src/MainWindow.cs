@@ -794,7 +794,7 @@ namespace WizardApplication
         /// <summary>
         /// This method writes device driver section to driver.config XML
         /// </summary>
-        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection itineraryDriverSection)
+        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection driverSection)
         {
             // This new group is used only when the file has no DeviceDrivers group. Otherwise it
             // is replaced by the existing one.
@@ -812,10 +812,10 @@ namespace WizardApplication
             // The duplicate check is an exact, case-sensitive string match, so "Desk" and "desk"
             // count as two different sections. When a match is found, the existing section and its
             // values are left unchanged.
-            bool containsDuplicate = deviceDrivers.Sections.Keys.Cast<object>().Any(item => item.ToString() == itineraryDriverSection.SectionName);
+            bool containsDuplicate = deviceDrivers.Sections.Keys.Cast<object>().Any(item => item.ToString() == driverSection.SectionName);
             if (!containsDuplicate)
             {
-                deviceDrivers.Sections.Add(itineraryDriverSection.SectionName, itineraryDriverSection);
+                deviceDrivers.Sections.Add(driverSection.SectionName, driverSection);
             }
         }
 
