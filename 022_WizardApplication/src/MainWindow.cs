@@ -396,7 +396,7 @@ namespace WizardApplication
         private void AddApolloATBConfiguration()
         {
             Configuration config = GetConfiguration();
-            PrintManagerConfigurationSection cdtDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection atbDriverSection = new PrintManagerConfigurationSection();
             int validNumbers;
             string trimmedDeviceName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
             // An empty or all-space device name makes Substring throw here, before anything is
@@ -405,16 +405,16 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
+                atbDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
+                atbDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             // The section is attached before its Instances are filled in. The group holds this
             // same object, so values set later are still saved by config.Save. If the name is a
             // duplicate, the section is not attached and its values are dropped.
-            CreateSectionGroup(config, cdtDriverSection);
+            CreateSectionGroup(config, atbDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
             typeElement.Key = "Type";
             typeElement.Value = "ATB";
@@ -436,7 +436,7 @@ namespace WizardApplication
             instancesCollection.Add(ordinalElement);
             instancesCollection.Add(driverElement);
             instancesCollection.Add(portElement);
-            cdtDriverSection.Instances = instancesCollection;
+            atbDriverSection.Instances = instancesCollection;
             // Full mode writes every property of every section, defaults included, not just the
             // ones that changed.
             config.Save(ConfigurationSaveMode.Full);
@@ -448,19 +448,19 @@ namespace WizardApplication
         private void AddElsavanATBConfiguration()
         {
             Configuration config = GetConfiguration();
-            PrintManagerConfigurationSection cdtDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection atbDriverSection = new PrintManagerConfigurationSection();
             int validNumbers;
             string trimmedDeviceName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
+                atbDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
+                atbDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
-            CreateSectionGroup(config, cdtDriverSection);
+            CreateSectionGroup(config, atbDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
             typeElement.Key = "Type";
             typeElement.Value = "ATB";
@@ -481,7 +481,7 @@ namespace WizardApplication
             instancesCollection.Add(ordinalElement);
             instancesCollection.Add(driverElement);
             instancesCollection.Add(portElement);
-            cdtDriverSection.Instances = instancesCollection;
+            atbDriverSection.Instances = instancesCollection;
             config.Save(ConfigurationSaveMode.Full);
         }
 
