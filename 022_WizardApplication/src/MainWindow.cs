@@ -806,7 +806,7 @@ namespace WizardApplication
             }
             else
             {
-                deviceDrivers = (ConfigurationSectionGroup)allGroups;
+                deviceDrivers = allGroups;
             }
 
             // The duplicate check is an exact, case-sensitive string match, so "Desk" and "desk"
