@@ -819,7 +819,7 @@ namespace WizardApplication
             }
         }
 
-        #region 1.5.4.1 released changes
+        #region Window chrome
         /// <summary>
         /// DragMove is called only while the left button is down, because WPF throws if it is
         /// called at any other time.
