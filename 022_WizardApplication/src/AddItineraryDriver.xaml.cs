@@ -84,7 +84,7 @@ namespace WizardApplication
                 if (((ListBox)sender).SelectedItems.Count > 0)
                 {
                     // Only the first selected item is stored.
-                    Classes.MainView.GetInstance.AggregateWizardSteps.ItinieraryDriverSelectedPrinter = ((ListBox)sender).SelectedItems[0].ToString();
+                    Classes.MainView.GetInstance.AggregateWizardSteps.ItineraryDriverSelectedPrinter = ((ListBox)sender).SelectedItems[0].ToString();
                 }
             }
             catch (Exception ex)

@@ -665,7 +665,7 @@ namespace WizardApplication
             driverElement.Value = "Fenvato.PrintManager.ItineraryDriver.dll";
             PrintManagerConfigurationElement printerElement = new PrintManagerConfigurationElement();
             printerElement.Key = "Windows Printer";
-            printerElement.Value = MainView.GetInstance.AggregateWizardSteps.ItinieraryDriverSelectedPrinter;
+            printerElement.Value = MainView.GetInstance.AggregateWizardSteps.ItineraryDriverSelectedPrinter;
             PrintManagerConfigurationElement datascopeElement = new PrintManagerConfigurationElement();
             datascopeElement.Key = "DatascopeEnabled";
             datascopeElement.Value = "false";

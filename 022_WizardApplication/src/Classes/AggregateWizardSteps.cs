@@ -173,7 +173,7 @@ namespace WizardApplication.Classes
         /// <summary>
         /// Itinerary driver printer selected printer
         /// </summary>
-        public string ItinieraryDriverSelectedPrinter
+        public string ItineraryDriverSelectedPrinter
         {
             get { return this.itineraryDriverSelectedPrinter; }
             set
@@ -181,7 +181,7 @@ namespace WizardApplication.Classes
                 this.itineraryDriverSelectedPrinter = value;
                 // The name passed here must match the property name exactly as declared. A binding
                 // or listener that uses another spelling gets no updates.
-                OnPropertyChanged("ItinieraryDriverSelectedPrinter");
+                OnPropertyChanged("ItineraryDriverSelectedPrinter");
             }
         }
 
