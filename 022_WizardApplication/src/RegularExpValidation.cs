@@ -91,7 +91,7 @@ namespace WizardApplication
             }
         }
 
-        public override ValidationResult Validate(object value, CultureInfo ultureInfo)
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
 
             // An empty Pattern switches the rule to device-number checks, so the same class serves
