@@ -78,13 +78,13 @@ namespace WizardApplication
             // Clearing first keeps the seven entries from being added again each time this control
             // is created, since the list lives on the shared instance.
             MainView.GetInstance.AggregateWizardSteps.Printers.Clear();
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("Apollo ATB Printer");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("Elsavan ATB Printer");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("PDF to Printer");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("MIR to Disk");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("Itinerary Driver");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("OPTAT Driver");
-            MainView.GetInstance.AggregateWizardSteps.Printers.Add("NULL Driver");
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.APOLLO_ATB_PRINTER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.ELSAVAN_ATB_PRINTER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.PDF_PRINTER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.MIR_TO_DISK_PRINTER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.ITINERARY_DRIVER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.OPTAT_DRIVER);
+            MainView.GetInstance.AggregateWizardSteps.Printers.Add(PropertyConstants.NULL_DRIVER);
             // Index 0 is "Apollo ATB Printer". Driver and StepObject.Index are positions in this
             // order, so reordering the list changes what stored indexes mean.
             MainView.GetInstance.AggregateWizardSteps.PrinterTypeSelectedIndex = 0;
