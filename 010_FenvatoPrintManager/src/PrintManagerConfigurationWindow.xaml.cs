@@ -243,7 +243,7 @@ namespace Fenvato.PrintManager
         {
             // In VPN mode the window will not close while the entered address fails
             // RestrictUnwantedCharacters.
-            if (this._connectivityHandler != null && (this._connectivityHandler.SSLConnectivity == PropertyConstants.LCN_CON_VPN.ToString())
+            if (this._connectivityHandler != null && (this._connectivityHandler.SSLConnectivity == PropertyConstants.LCN_CON_VPN)
                 && !RestrictUnwantedCharacters(this._connectivityHandler.ConfigIPAddress))
             {
                 MessageBox.Show(LanguageResources.MESSAGE_PROPERTY_GRID_VALUE_EMPTY, LanguageResources.TITLE_PRINT_MANAGER_CONFIGURATION, MessageBoxButton.OK, MessageBoxImage.Exclamation);
@@ -283,10 +283,10 @@ namespace Fenvato.PrintManager
                     return;
                 }
 
-                // sourceHostFileName and hostConfig are the Host.config and Driver.config files
+                // sourceHostFileName and sourceDriverFileName are the Host.config and Driver.config files
                 // beside the executable. The file names are appended directly to BaseDirectory.
                 var sourceHostFileName = AppDomain.CurrentDomain.BaseDirectory + "Host.config";
-                var hostConfig = AppDomain.CurrentDomain.BaseDirectory + "Driver.config";
+                var sourceDriverFileName = AppDomain.CurrentDomain.BaseDirectory + "Driver.config";
                 // Adds a trailing backslash unless one is present, e.g. "C:\Backup" becomes
                 // "C:\Backup\".
                 var exportTarget = folderBrowser.SelectedPath.EndsWith("\\")
@@ -305,13 +305,13 @@ namespace Fenvato.PrintManager
                         MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
                         File.Copy(sourceHostFileName, exportTarget + "Host.config", true);
-                        File.Copy(hostConfig, exportTarget + "Driver.config", true);
+                        File.Copy(sourceDriverFileName, exportTarget + "Driver.config", true);
                     }
                 }
                 else
                 {
                     File.Copy(sourceHostFileName, exportTarget + "Host.config", true);
-                    File.Copy(hostConfig, exportTarget + "Driver.config", true);
+                    File.Copy(sourceDriverFileName, exportTarget + "Driver.config", true);
                 }
             }
             catch (Exception ex)
@@ -402,15 +402,15 @@ namespace Fenvato.PrintManager
                 // value at all, gives SSL, and any other stored value gives VPN.
                 if (Convert.ToString(configPropertyValuesCollection["InternalSSLSupport"]) == "true" || (configPropertyValuesCollection["Type"].ToString() == "LCN" && configPropertyValuesCollection["InternalSSLSupport"] == null))
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL;
                 }
                 else if ((configPropertyValuesCollection != null) && (configPropertyValuesCollection["InternalSSLSupport"] == null))
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_SSL;
                 }
                 else
                 {
-                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_VPN.ToString();
+                    configPropertyValuesCollection["InternalSSLSupport"] = PropertyConstants.LCN_CON_VPN;
                 }
                 // Enum.Parse is case-sensitive. A Type that names no HostHandlerType member
                 // throws, the catch logs it, and the grids keep the previous handler.
@@ -572,7 +572,7 @@ namespace Fenvato.PrintManager
                 // Only the address checks below clear this flag. While it stays true, the section
                 // is written back at the end.
                 this._applyingConnChanges = true;
-                bool isBlackListed = false;
+                bool isSslSupportKeyMissing = false;
                 this._hostHandler.HostName = Utilities.CollapseSpaces(this._hostHandler.HostName);
                 // A message box with only OK always returns OK, so the && only shows the warning;
                 // the branch runs whenever the name holds anything other than letters, digits or
@@ -601,7 +601,7 @@ namespace Fenvato.PrintManager
                 }
 
                 // Kept so the same row can be selected again after the list is rebuilt.
-                var lbxSelectedHost = this.lbxHostHandlers.SelectedIndex;
+                var selectedHostIndex = this.lbxHostHandlers.SelectedIndex;
                 var lbxHost = this.lbxHostHandlers.SelectedItem.ToString();
                 int number;
                 var result = Int32.TryParse(lbxHost.Substring(0, 1), out number);
@@ -613,23 +613,23 @@ namespace Fenvato.PrintManager
                 // the edited HostName. The cast is needed to call GetElementValue.
                 var configProperties = this._hostConfig.GetSection("HostHandlers/" + lbxHost) as PrintManagerConfigurationSection;
                 var configuredClientID = configProperties.GetElementValue("ClientID");
-                var configuredIsOVPNEnabled = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
+                var configuredConnectivity = this._hostHandler.HandlerType == HostHandlerType.LCN ? configProperties.GetElementValue("InternalSSLSupport") : string.Empty;
 
                 // A stored InternalSSLSupport of "true", or no value at all, means SSL; any other
-                // value means VPN. A missing value on an LCN host also sets isBlackListed, so the
+                // value means VPN. A missing value on an LCN host also sets isSslSupportKeyMissing, so the
                 // key is appended below instead of updated. For NPG handlers the value read is
                 // empty, so they take the SSL path and get no such key.
-                if (configuredIsOVPNEnabled == "true" || string.IsNullOrEmpty(configuredIsOVPNEnabled))
+                if (configuredConnectivity == "true" || string.IsNullOrEmpty(configuredConnectivity))
                 {
-                    if (string.IsNullOrEmpty(configuredIsOVPNEnabled) && this._hostHandler.HandlerType == HostHandlerType.LCN)
+                    if (string.IsNullOrEmpty(configuredConnectivity) && this._hostHandler.HandlerType == HostHandlerType.LCN)
                     {
-                        isBlackListed = true;
+                        isSslSupportKeyMissing = true;
                     }
-                    configuredIsOVPNEnabled = PropertyConstants.LCN_CON_SSL;
+                    configuredConnectivity = PropertyConstants.LCN_CON_SSL;
                 }
                 else
                 {
-                    configuredIsOVPNEnabled = PropertyConstants.LCN_CON_VPN;
+                    configuredConnectivity = PropertyConstants.LCN_CON_VPN;
                 }
                 var newName = this._hostHandler.HostName.Trim();
                 // The new name gets the same digit prefix and dash mapping so it can be compared
@@ -643,7 +643,7 @@ namespace Fenvato.PrintManager
                 // Nothing is written unless the section name, client ID, connection mode or
                 // address list differs from what is stored. An unchanged handler goes straight to
                 // the flag reset.
-                if (configProperties.SectionInformation.Name != newName || configuredClientID != this._hostHandler.ClientID.Trim() || configuredIsOVPNEnabled != this._connectivityHandler.SSLConnectivity || configuredIPAddressList != this._connectivityHandler.ConfigIPAddress)
+                if (configProperties.SectionInformation.Name != newName || configuredClientID != this._hostHandler.ClientID.Trim() || configuredConnectivity != this._connectivityHandler.SSLConnectivity || configuredIPAddressList != this._connectivityHandler.ConfigIPAddress)
                 {
                     var hostGroup = this._hostConfig.GetSectionGroup("HostHandlers");
                     var hostConfigurationSectionCollection = hostGroup.Sections;
@@ -702,10 +702,10 @@ namespace Fenvato.PrintManager
                     }
 
                     PrintManagerConfigurationElement instancesElement;
-                    // isBlackListed means the section had no InternalSSLSupport key, so a new
+                    // isSslSupportKeyMissing means the section had no InternalSSLSupport key, so a new
                     // element is appended; otherwise the existing one is overwritten. SSL is
                     // stored as "true" and clears the address, and VPN is stored as "false".
-                    if (isBlackListed)
+                    if (isSslSupportKeyMissing)
                     {
                         instancesElement = new PrintManagerConfigurationElement();
                         instancesElement.Key = "InternalSSLSupport";
@@ -808,7 +808,7 @@ namespace Fenvato.PrintManager
                         this.PopulateHostHandlers();
                         // Reselecting raises SelectionChanged, which rebuilds _hostHandler and
                         // _connectivityHandler from the saved section.
-                        this.lbxHostHandlers.SelectedIndex = lbxSelectedHost;
+                        this.lbxHostHandlers.SelectedIndex = selectedHostIndex;
                     }
                 }
 
@@ -1219,7 +1219,7 @@ namespace Fenvato.PrintManager
                     {
                         this.UpdateATBSection(collectionElement);
                         this.UpdatePdfSection(collectionElement);
-                        this.UpdateItineraySection(collectionElement);
+                        this.UpdateItinerarySection(collectionElement);
                         this.UpdateMirSection(collectionElement);
                         this.UpdateOPTATSection(collectionElement);
                         this.UpdateNULLSection(collectionElement);
@@ -1241,7 +1241,6 @@ namespace Fenvato.PrintManager
                     }
                     instance.SectionName = newName;
                     instance.Instances = configProperties.Instances;
-                    instance.SectionName = newName;
                     // As with hosts, a rename removes the old section and adds one under newName
                     // that shares the same Instances.
                     deviceConfigurationSectionCollection.Remove(configProperties.SectionInformation.Name);
@@ -1307,7 +1306,7 @@ namespace Fenvato.PrintManager
 
                             this.UpdateATBSection(collectionElement);
                             this.UpdatePdfSection(collectionElement);
-                            this.UpdateItineraySection(collectionElement);
+                            this.UpdateItinerarySection(collectionElement);
                             this.UpdateMirSection(collectionElement);
                             this.UpdateOPTATSection(collectionElement);
                             this.UpdateNULLSection(collectionElement);
@@ -1823,13 +1822,13 @@ namespace Fenvato.PrintManager
                 var deviceConfigurationSectionCollection = deviceConfigSections.Sections;
                 var enumerator = deviceConfigurationSectionCollection.Keys.GetEnumerator();
                 var deviceDrivers = new List<ListBoxDriverTemplate>();
-                var deviceDriver = 0;
+                var driverIndex = 0;
                 while (enumerator.MoveNext())
                 {
-                    var configProperties = this._driverConfig.GetSection("DeviceDrivers/" + deviceConfigurationSectionCollection.GetKey(deviceDriver)) as PrintManagerConfigurationSection;
+                    var configProperties = this._driverConfig.GetSection("DeviceDrivers/" + deviceConfigurationSectionCollection.GetKey(driverIndex)) as PrintManagerConfigurationSection;
                     ListBoxDriverTemplate deviceItem = new ListBoxDriverTemplate();
                     // Same display mapping as for hosts: "_2-Front-Desk" lists as "2 Front Desk".
-                    deviceItem.Device = deviceConfigurationSectionCollection.GetKey(deviceDriver).Contains("_") ? deviceConfigurationSectionCollection.GetKey(deviceDriver).Replace("_", string.Empty).Replace("-", " ") : deviceConfigurationSectionCollection.GetKey(deviceDriver).Replace("-", " ");
+                    deviceItem.Device = deviceConfigurationSectionCollection.GetKey(driverIndex).Contains("_") ? deviceConfigurationSectionCollection.GetKey(driverIndex).Replace("_", string.Empty).Replace("-", " ") : deviceConfigurationSectionCollection.GetKey(driverIndex).Replace("-", " ");
                     foreach (PrintManagerConfigurationElement element in configProperties.Instances.Cast<PrintManagerConfigurationElement>().Where(element => element.Key == "Ordinal"))
                     {
                         // The ordinal is read with Convert.ToInt32. Text that is not an integer
@@ -1838,7 +1837,7 @@ namespace Fenvato.PrintManager
                         deviceItem.Ordinal = Convert.ToInt32(element.Value);
                     }
                     deviceDrivers.Add(deviceItem);
-                    deviceDriver++;
+                    driverIndex++;
                 }
                 this.lbxDeviceDrivers.ItemsSource = deviceDrivers;
                 // Selecting the first row raises SelectionChanged, which loads that driver into
@@ -1865,26 +1864,26 @@ namespace Fenvato.PrintManager
                 var hostConfigSections = this._hostConfig.GetSectionGroup("HostHandlers");
                 var hostConfigurationSectionCollection = hostConfigSections.Sections;
                 var enumerator = hostConfigurationSectionCollection.Keys.GetEnumerator();
-                var hostDrivers = new List<string>();
-                var hostDriver = 0;
+                var hostNames = new List<string>();
+                var hostIndex = 0;
                 while (enumerator.MoveNext())
                 {
                     // Reverses the section-name mapping for display. Every underscore is dropped
                     // and every dash becomes a space, so section "_3-Sided-Tray" lists as "3 Sided
                     // Tray".
-                    if (hostConfigurationSectionCollection.GetKey(hostDriver).Contains("_"))
+                    if (hostConfigurationSectionCollection.GetKey(hostIndex).Contains("_"))
                     {
-                        var deviceName = hostConfigurationSectionCollection.GetKey(hostDriver).Replace("_", string.Empty).Replace("-", " ");
-                        hostDrivers.Add(deviceName);
+                        var hostName = hostConfigurationSectionCollection.GetKey(hostIndex).Replace("_", string.Empty).Replace("-", " ");
+                        hostNames.Add(hostName);
                     }
                     else
                     {
-                        hostDrivers.Add(hostConfigurationSectionCollection.GetKey(hostDriver).Replace("-", " "));
+                        hostNames.Add(hostConfigurationSectionCollection.GetKey(hostIndex).Replace("-", " "));
                     }
 
-                    hostDriver++;
+                    hostIndex++;
                 }
-                this.lbxHostHandlers.ItemsSource = hostDrivers;
+                this.lbxHostHandlers.ItemsSource = hostNames;
                 // Selecting the first row raises SelectionChanged, which loads that host into the
                 // grids.
                 this.lbxHostHandlers.SelectedIndex = 0;
@@ -1907,7 +1906,7 @@ namespace Fenvato.PrintManager
         /// </summary>
         private NameValueCollection GetNameValueCollectionFromXml(string xml)
         {
-            var idealNVC = new NameValueCollection();
+            var values = new NameValueCollection();
 
             using (XmlReader xmlReader = XmlReader.Create(new StringReader(xml)))
             {
@@ -1922,7 +1921,7 @@ namespace Fenvato.PrintManager
                     // read.
                     if (xmlReader.HasAttributes)
                     {
-                        idealNVC.Add(
+                        values.Add(
                             xmlReader.GetAttribute("key"),
                             xmlReader.GetAttribute("value"));
                     }
@@ -1933,12 +1932,12 @@ namespace Fenvato.PrintManager
             }
 
             // Callers get null, not an empty collection, when the section has no add elements.
-            if (idealNVC.Count == 0)
+            if (values.Count == 0)
             {
-                idealNVC = null;
+                values = null;
             }
 
-            return idealNVC;
+            return values;
         }
 
         /// <summary>
@@ -1963,8 +1962,7 @@ namespace Fenvato.PrintManager
             {
                 return false;
             }
-            var ConfigSection2 = config.GetSectionGroup(sectionGroupNameToRead);
-            return ConfigSection2 != null;
+            return config.GetSectionGroup(sectionGroupNameToRead) != null;
         }
 
         /// <summary>
@@ -2087,7 +2085,7 @@ namespace Fenvato.PrintManager
         /// UPdate itinerary section
         /// </summary>
         /// <param name="collectionElement"> collectionElement </param>
-        private void UpdateItineraySection(PrintManagerConfigurationElement collectionElement)
+        private void UpdateItinerarySection(PrintManagerConfigurationElement collectionElement)
         {
             try
             {

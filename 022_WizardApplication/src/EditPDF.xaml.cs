@@ -32,7 +32,7 @@ namespace WizardApplication
         Configuration _driverConfig;
         Configuration _hostConfig;
         public bool IsChangesMade { get; set; }
-        public bool isCheck = false;
+        public bool isDuplicate = false;
         bool _hasChanges = false;
         public string formCodeTextBox_TextChanged;
         public string pdfPageSetting;
@@ -277,25 +277,25 @@ namespace WizardApplication
 
         private bool GetConfig(string configFileName, out Configuration config, string sectionGroupNameToRead)
         {
-            string installDirectory = AppDomain.CurrentDomain.BaseDirectory + @"\" + configFileName;
+            string configFilePath = AppDomain.CurrentDomain.BaseDirectory + @"\" + configFileName;
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = installDirectory;
+            map.ExeConfigFilename = configFilePath;
 
             // OpenMappedExeConfiguration is called before the existence check so the out parameter
             // is assigned on every path. For a missing file it yields an empty configuration and
             // the method returns false. Callers here ignore the result.
             config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
-            if (!File.Exists(installDirectory))
+            if (!File.Exists(configFilePath))
                 return false;
 
-            return (config.GetSectionGroup(sectionGroupNameToRead) == null ? false : true);
+            return config.GetSectionGroup(sectionGroupNameToRead) != null;
         }
 
-        private void PopulateFormCode(string nvCollection)
+        private void PopulateFormCode(string pageSettings)
         {
             string[] keys;
-            keys = nvCollection.Split(';');
+            keys = pageSettings.Split(';');
             MainView.GetInstance.PDFPrinter.PDFPageSettings.Clear();
             // The stored string ends with ';' (see AddPDFConfiguration), so the last split element
             // is empty and the loop stops at Length - 1 to skip it. For "ABCD,15;WXYZ,7;" the
@@ -304,7 +304,7 @@ namespace WizardApplication
             for (int g = 0; g < keys.Length - 1; g++)
             {
                 string[] str = null;
-                str = keys[g].ToString().Split(',');
+                str = keys[g].Split(',');
                 try
                 {
                     WizardApplication.Classes.PDFPageSetting pdfpgsetting = new WizardApplication.Classes.PDFPageSetting();
@@ -323,8 +323,8 @@ namespace WizardApplication
                    // PDFPageSettings was cleared above, so this drops a form code only when it
                    // repeats one earlier in the same stored string. As a side effect,
                    // CheckFormCode also shows the duplicate label and hides Next.
-                   bool ischeck = CheckFormCode(isClicked, pdfpgsetting);
-                   if (!ischeck)
+                   bool isDuplicate = CheckFormCode(isClicked, pdfpgsetting);
+                   if (!isDuplicate)
                    {
                        // ConfigurePrinterSettings has just replaced SelectedPageSetting with the
                        // values read for this form code. The layout therefore comes from the
@@ -393,9 +393,9 @@ namespace WizardApplication
 
             ServiceController serviceController;
             serviceController = new ServiceController("GPM_Service.exe");
-            Process[] tpmityMonitorProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
+            Process[] monitorProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
 
-            Process tpmityMonitorProcess = (tpmityMonitorProcesses.Length > 0 ? tpmityMonitorProcesses[0] : null);
+            Process monitorProcess = (monitorProcesses.Length > 0 ? monitorProcesses[0] : null);
             if (serviceController.Status == ServiceControllerStatus.Stopped)
             {
             }
@@ -449,8 +449,7 @@ namespace WizardApplication
                 _whereWeAre = PageStatus.Finish;
                 MainView.GetInstance.AggregateWizardSteps.NextButtonContent = Fenvato.PrintManager.Common.Common.Resources.Languages.Resources.LABEL_FINISH;
                 // selectedItem is set only by CommonDialog_StepObjectSent and starts at 0.
-                int index = selectedItem;
-                if (index == 0)
+                if (selectedItem == 0)
                 {
                     _step.Step = Steps.FinishPDF;
                     try
@@ -487,11 +486,9 @@ namespace WizardApplication
         {
             // Windows file names are case-insensitive, so "Driver.config" opens the same file as
             // the "Driver.Config" used by GetConfig.
-            string installDirectory = AppDomain.CurrentDomain.BaseDirectory + @"\" + "Driver.config";
-            ExeConfigurationFileMap map = new ExeConfigurationFileMap() { ExeConfigFilename = installDirectory };
-            var config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-
-            return config;
+            string configFilePath = AppDomain.CurrentDomain.BaseDirectory + @"\" + "Driver.config";
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap() { ExeConfigFilename = configFilePath };
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
         }
         public string DeviceName
         {
@@ -531,7 +528,7 @@ namespace WizardApplication
 
 
             PrintManagerConfigurationElementCollection properties = new PrintManagerConfigurationElementCollection();
-            PrintManagerConfigurationSection itineraryDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection pdfDriverSection = new PrintManagerConfigurationSection();
 
             int leadingDigit;
             string sectionName = Fenvato.PrintManager.Common.Utilities.CollapseSpaces(DeviceName.Trim()).Replace(' ', '-');
@@ -540,13 +537,13 @@ namespace WizardApplication
             // Substring throw before anything is written.
             if (!int.TryParse(sectionName.Substring(0, 1), out leadingDigit))
             {
-                itineraryDriverSection.SectionName = sectionName;
+                pdfDriverSection.SectionName = sectionName;
             }
             else
             {
-                itineraryDriverSection.SectionName = APPEND_PATTERN + sectionName;
+                pdfDriverSection.SectionName = APPEND_PATTERN + sectionName;
             }
-            CreateSectionGroup(config, itineraryDriverSection);
+            CreateSectionGroup(config, pdfDriverSection);
             PrintManagerConfigurationElement type = new PrintManagerConfigurationElement() { Key = "Type", Value = "PDF" };
             PrintManagerConfigurationElement ordinal = new PrintManagerConfigurationElement() { Key = "Ordinal", Value = DeviceNo };
             PrintManagerConfigurationElement driver = new PrintManagerConfigurationElement() { Key = "Driver", Value = "Fenvato.PrintManager.PDFPrintDriver.dll" };
@@ -580,28 +577,27 @@ namespace WizardApplication
             pdfPageSettings.Value = pageSettingStr;
             properties.Add(pdfPageSettings);
             properties.Add(pdfpgstng);
-            itineraryDriverSection.Instances = properties;
+            pdfDriverSection.Instances = properties;
 
-            PrintManagerConfigurationSection pmc = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection newSection = new PrintManagerConfigurationSection();
             ConfigurationSectionGroup deviceDriversGroup = config.GetSectionGroup("DeviceDrivers");
             if (deviceDriversGroup != null)
             {
                 var deviceDriverSections = deviceDriversGroup.Sections;
-                pmc.SectionName = itineraryDriverSection.SectionName;
-                pmc.Instances = itineraryDriverSection.Instances;
-                pmc.SectionName = itineraryDriverSection.SectionName;
+                newSection.SectionName = pdfDriverSection.SectionName;
+                newSection.Instances = pdfDriverSection.Instances;
                 // Removing and re-adding replaces any existing section of this name, so only the
                 // keys added above remain in it.
-                deviceDriverSections.Remove(itineraryDriverSection.SectionName);
-                itineraryDriverSection.SectionInformation.ForceSave = true;
-                deviceDriverSections.Add(itineraryDriverSection.SectionName, pmc);
+                deviceDriverSections.Remove(pdfDriverSection.SectionName);
+                pdfDriverSection.SectionInformation.ForceSave = true;
+                deviceDriverSections.Add(pdfDriverSection.SectionName, newSection);
                 // With forceSaveAll set to true, every section is written, including ones that
                 // were not modified.
                 config.Save(ConfigurationSaveMode.Minimal, true);
             }
         }
 
-        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection itineraryDriverSection)
+        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection driverSection)
         {
             ConfigurationSectionGroup sectionGroup = new ConfigurationSectionGroup();
             ConfigurationSectionGroup deviceDriversGroup = config.SectionGroups.Get("DeviceDrivers");
@@ -614,9 +610,9 @@ namespace WizardApplication
 
             // An existing section is left in place here; its content is replaced by the caller's
             // Remove and Add.
-            bool groupExists = sectionGroup.Sections.Keys.Cast<object>().Any(item => item.ToString() == itineraryDriverSection.SectionName);
+            bool groupExists = sectionGroup.Sections.Keys.Cast<object>().Any(item => item.ToString() == driverSection.SectionName);
 
-            if (!groupExists) { sectionGroup.Sections.Add(itineraryDriverSection.SectionName, itineraryDriverSection); }
+            if (!groupExists) { sectionGroup.Sections.Add(driverSection.SectionName, driverSection); }
         }
 
         private void OnFormCodeSelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -686,8 +682,8 @@ namespace WizardApplication
                     ConfigurePrinterSettings(pdfpgsetting.FormCode);
                     
                     pdfpgsetting.Bin = MainView.GetInstance.PDFPrinter.Bin;
-                    bool ischeck = CheckFormCode(isClicked, pdfpgsetting);
-                    if (!ischeck)
+                    bool isDuplicate = CheckFormCode(isClicked, pdfpgsetting);
+                    if (!isDuplicate)
                     {
                         if (MainView.GetInstance.PDFPrinter.SelectedPageSetting != null)
                         {
@@ -733,7 +729,7 @@ namespace WizardApplication
 
 
         /// <summary>
-        /// isCheck is a field, so when the list is empty or isClicked is false the loop does not
+        /// isDuplicate is a field, so when the list is empty or isClicked is false the loop does not
         /// run and the result is whatever the previous call left. The comparison is case-sensitive,
         /// so "abcd" and "ABCD" both pass.
         /// </summary>
@@ -754,12 +750,12 @@ namespace WizardApplication
                                 formCodeTextBox.BorderBrush = Brushes.Red;
                                 formCodeTextBox.BorderThickness = new Thickness(2, 2, 2, 2);
                                 NextButton.Visibility = Visibility.Hidden;
-                                isCheck = true;
+                                isDuplicate = true;
                                 break;
                             }
                             else
                             {
-                                isCheck = false;
+                                isDuplicate = false;
                                 label1.Visibility = Visibility.Hidden;
                             }
                         }
@@ -770,7 +766,7 @@ namespace WizardApplication
             {
                 Logger.Error("Error in WizardApplication AddPDF - CheckFormCode() method as ", ex);
             }
-            return isCheck;
+            return isDuplicate;
         }
 
         /// <summary>

@@ -396,7 +396,7 @@ namespace WizardApplication
         private void AddApolloATBConfiguration()
         {
             Configuration config = GetConfiguration();
-            PrintManagerConfigurationSection cdtDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection atbDriverSection = new PrintManagerConfigurationSection();
             int validNumbers;
             string trimmedDeviceName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
             // An empty or all-space device name makes Substring throw here, before anything is
@@ -405,16 +405,16 @@ namespace WizardApplication
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
+                atbDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
+                atbDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName).Trim().Replace(' ', '-');
             }
             // The section is attached before its Instances are filled in. The group holds this
             // same object, so values set later are still saved by config.Save. If the name is a
             // duplicate, the section is not attached and its values are dropped.
-            CreateSectionGroup(config, cdtDriverSection);
+            CreateSectionGroup(config, atbDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
             typeElement.Key = "Type";
             typeElement.Value = "ATB";
@@ -436,7 +436,7 @@ namespace WizardApplication
             instancesCollection.Add(ordinalElement);
             instancesCollection.Add(driverElement);
             instancesCollection.Add(portElement);
-            cdtDriverSection.Instances = instancesCollection;
+            atbDriverSection.Instances = instancesCollection;
             // Full mode writes every property of every section, defaults included, not just the
             // ones that changed.
             config.Save(ConfigurationSaveMode.Full);
@@ -448,19 +448,19 @@ namespace WizardApplication
         private void AddElsavanATBConfiguration()
         {
             Configuration config = GetConfiguration();
-            PrintManagerConfigurationSection cdtDriverSection = new PrintManagerConfigurationSection();
+            PrintManagerConfigurationSection atbDriverSection = new PrintManagerConfigurationSection();
             int validNumbers;
             string trimmedDeviceName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim());
             bool IsDeviceNameStartsWithNum = int.TryParse(trimmedDeviceName.Substring(0, 1), out validNumbers);
             if (!IsDeviceNameStartsWithNum)
             {
-                cdtDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
+                atbDriverSection.SectionName = Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
             else
             {
-                cdtDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
+                atbDriverSection.SectionName = APPEND_PATTERN + Utilities.CollapseSpaces(MainView.GetInstance.AggregateWizardSteps.DeviceName.Trim()).Replace(' ', '-');
             }
-            CreateSectionGroup(config, cdtDriverSection);
+            CreateSectionGroup(config, atbDriverSection);
             PrintManagerConfigurationElement typeElement = new PrintManagerConfigurationElement();
             typeElement.Key = "Type";
             typeElement.Value = "ATB";
@@ -481,7 +481,7 @@ namespace WizardApplication
             instancesCollection.Add(ordinalElement);
             instancesCollection.Add(driverElement);
             instancesCollection.Add(portElement);
-            cdtDriverSection.Instances = instancesCollection;
+            atbDriverSection.Instances = instancesCollection;
             config.Save(ConfigurationSaveMode.Full);
         }
 
@@ -665,7 +665,7 @@ namespace WizardApplication
             driverElement.Value = "Fenvato.PrintManager.ItineraryDriver.dll";
             PrintManagerConfigurationElement printerElement = new PrintManagerConfigurationElement();
             printerElement.Key = "Windows Printer";
-            printerElement.Value = MainView.GetInstance.AggregateWizardSteps.ItinieraryDriverSelectedPrinter;
+            printerElement.Value = MainView.GetInstance.AggregateWizardSteps.ItineraryDriverSelectedPrinter;
             PrintManagerConfigurationElement datascopeElement = new PrintManagerConfigurationElement();
             datascopeElement.Key = "DatascopeEnabled";
             datascopeElement.Value = "false";
@@ -794,7 +794,7 @@ namespace WizardApplication
         /// <summary>
         /// This method writes device driver section to driver.config XML
         /// </summary>
-        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection itineraryDriverSection)
+        private void CreateSectionGroup(Configuration config, PrintManagerConfigurationSection driverSection)
         {
             // This new group is used only when the file has no DeviceDrivers group. Otherwise it
             // is replaced by the existing one.
@@ -806,20 +806,20 @@ namespace WizardApplication
             }
             else
             {
-                deviceDrivers = (ConfigurationSectionGroup)allGroups;
+                deviceDrivers = allGroups;
             }
 
             // The duplicate check is an exact, case-sensitive string match, so "Desk" and "desk"
             // count as two different sections. When a match is found, the existing section and its
             // values are left unchanged.
-            bool containsDuplicate = deviceDrivers.Sections.Keys.Cast<object>().Any(item => item.ToString() == itineraryDriverSection.SectionName);
+            bool containsDuplicate = deviceDrivers.Sections.Keys.Cast<object>().Any(item => item.ToString() == driverSection.SectionName);
             if (!containsDuplicate)
             {
-                deviceDrivers.Sections.Add(itineraryDriverSection.SectionName, itineraryDriverSection);
+                deviceDrivers.Sections.Add(driverSection.SectionName, driverSection);
             }
         }
 
-        #region 1.5.4.1 released changes
+        #region Window chrome
         /// <summary>
         /// DragMove is called only while the left button is down, because WPF throws if it is
         /// called at any other time.

@@ -59,7 +59,7 @@ namespace Fenvato.PrintManager.ViewModels
                 }
 				// The handler is detached from the old driver before the new one is attached, so a
 				// replaced driver no longer flags this view model as dirty.
-				_deviceDriver = value as PMDriver.DriverBase;
+				_deviceDriver = value;
                 if (null != _deviceDriver)
                 {
                     // The name at load time is kept because the configuration section is found by
@@ -126,7 +126,7 @@ namespace Fenvato.PrintManager.ViewModels
             // in Add.
             string tempdevicedrivername = (!string.IsNullOrEmpty(_originalDriverName) && Utilities.IsInteger(_originalDriverName.Substring(0, 1)) == true) ? "_" + _originalDriverName : _originalDriverName;
             tempdevicedrivername = tempdevicedrivername.Replace(" ", "-");
-			ConfigurationSection section = (ConfigurationSection)config.GetSection("DeviceDrivers" + "/" + tempdevicedrivername);
+			ConfigurationSection section = config.GetSection("DeviceDrivers" + "/" + tempdevicedrivername);
             if (null == section)
                 return false;
             ConfigurationSectionGroup sectionGroup = config.GetSectionGroup("DeviceDrivers");
@@ -195,7 +195,6 @@ namespace Fenvato.PrintManager.ViewModels
 			PMConfig.PrintManagerConfigurationSection config_section = new PMConfig.PrintManagerConfigurationSection();
             config_section.SectionName = tempnewdevicedrivername;
             config_section.Instances = section.Instances;
-			config_section.SectionName = tempnewdevicedrivername;
 			// A rename is done by removing the old section and adding a new one under the new name
 			// that reuses the same instances.
 			groupSections.Remove(section.SectionInformation.Name);
