@@ -25,8 +25,8 @@ namespace GPMReset
     {
       // The service is stopped before the monitor is killed, and both are down before either is
       // relaunched.
-      ServiceController service = FindGPMService();
-      string appLocation = FindGPMMonitor();
+      ServiceController service = StopGPMService();
+      string appLocation = StopGPMMonitor();
 
       // Neither was running, so there is nothing to restart.
       if ((service == null) && string.IsNullOrEmpty(appLocation)){ return; }
@@ -46,7 +46,7 @@ namespace GPMReset
     /// <summary>
     /// Stops the Service
     /// </summary>
-    private static ServiceController FindGPMService()
+    private static ServiceController StopGPMService()
     {
       ServiceController service = new ServiceController("GPM_Service.exe");
 
@@ -82,7 +82,7 @@ namespace GPMReset
     /// Returns: The app location
     /// </summary>
     /// <returns> </returns>
-    private static string FindGPMMonitor()
+    private static string StopGPMMonitor()
     {
       Process[] gpmProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
       var process = gpmProcesses.Length > 0 ? gpmProcesses[0] : null;
