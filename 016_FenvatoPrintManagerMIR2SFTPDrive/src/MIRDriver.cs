@@ -288,11 +288,11 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
         /// </summary>
         public void TestDeviceAsync()
         {
-            ManagementObjectSearcher wmios = null;
+            ManagementObjectSearcher osSearcher = null;
             try
             {
                 Logger.Debug("Calling TestDeviceAsync() method...");
-                wmios = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem");
+                osSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem");
                 // Lines in the test print are separated by carriage returns only.
                 string data = "ELSAVAN PRINT MANAGER (GPM.NET)\r\r\r\r\r\r";
                 data += "Test Print for " + ShortName + "(" + DetailedDescription + ")\r\r";
@@ -302,13 +302,13 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                 data += "Ordinal:                 " + _ordinal + "\r";
                 // First throws if the query returns nothing; the catch below then reports the test
                 // as failed.
-                var osname = wmios.Get().OfType<ManagementObject>().Select(
+                var osname = osSearcher.Get().OfType<ManagementObject>().Select(
                         (x) => x.GetPropertyValue("Caption")).First();
                 var osVersion = osname != null ? osname.ToString() : "Unknown";
                 data += "\rEnvironment:             " + osVersion;
 
-                var mirTest = new UTF8Encoding();
-                var mydata = mirTest.GetBytes(data);
+                var encoding = new UTF8Encoding();
+                var testData = encoding.GetBytes(data);
 
                 // When the driver is not Idle the test is abandoned and only the current status is
                 // reported; TestComplete is not raised.
@@ -322,7 +322,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                 Logger.Info("MIR device is available");
                 if (_dumpData != 0)
                 {
-                    ThreadStart starter = delegate { Utilities.DataDump(mydata, ShortName); };
+                    ThreadStart starter = delegate { Utilities.DataDump(testData, ShortName); };
                     // The dump runs on its own thread so it does not hold up the test write.
                     new Thread(starter).Start();
                 }
@@ -331,7 +331,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                     Func<byte[], string, AnswerBack> test = WriteData;
                     // The test print goes through the same WriteData path as real data, so it
                     // writes an actual file into the MIR directory and consumes the next name.
-                    test.BeginInvoke(mydata, "", TestDeviceCompleted, test);
+                    test.BeginInvoke(testData, "", TestDeviceCompleted, test);
                 }
             }
             catch (Exception ex)
@@ -343,10 +343,10 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
             }
             finally
             {
-                if (wmios != null)
+                if (osSearcher != null)
                 {
-                    wmios.Dispose();
-                    wmios = null;
+                    osSearcher.Dispose();
+                    osSearcher = null;
                 }
             }
         }
@@ -397,7 +397,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                     // Recorded under the lock so WriteDataCompleted can report which host the
                     // write belonged to.
                     _whoWeAreBeingUsedBy = hostname;
-                    Func<byte[], string, AnswerBack> test = WriteData;
+                    Func<byte[], string, AnswerBack> write = WriteData;
                     // ToArray copies the accumulated bytes, so clearing _multipleBlockData below
                     // does not affect the buffer handed to WriteData.
                     var dataToSend = _multipleBlockData.ToArray();
@@ -405,7 +405,7 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
                     // The delegate is passed as state so the callback can call EndInvoke on it.
                     // Delegate BeginInvoke runs WriteData on a thread-pool thread and is supported
                     // only on .NET Framework.
-                    test.BeginInvoke(dataToSend, tcnreference, WriteDataCompleted, test);
+                    write.BeginInvoke(dataToSend, tcnreference, WriteDataCompleted, write);
                 };
             }
             else
@@ -433,16 +433,16 @@ namespace Fenvato.PrintManager.MIR2SFTPDriver
         public bool Pause()
         {
             Logger.Debug("Calling Pause() method...");
-            var resumed = false;
+            var paused = false;
             lock (_sync)
             {
                 // Any status except Error, including Busy, becomes Paused. The return value is
                 // true only when the driver ends up Paused.
                 if (_status != DeviceStatusType.Error)
                     ChangeDeviceStatusTo(DeviceStatusType.Paused);
-                resumed = _status == DeviceStatusType.Paused;
+                paused = _status == DeviceStatusType.Paused;
             }
-            return resumed;
+            return paused;
         }
 
         /// <summary>
