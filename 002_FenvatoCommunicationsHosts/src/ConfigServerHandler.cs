@@ -383,9 +383,9 @@ namespace Fenvato.Communications.Hosts
                     .Select(n => n.Port);
 
                 //Return the first port from our port range that is not used by active connections or listeners
-                int activeUDPPort = Enumerable.FirstOrDefault(Enumerable.Where(Enumerable.Where(Enumerable.Range(startPort, 65535), i => !tcpConnectionPorts.Contains(i)), i => !udpListenerPorts.Contains(i)));
+                int freeUDPPort = Enumerable.FirstOrDefault(Enumerable.Where(Enumerable.Where(Enumerable.Range(startPort, 65535), i => !tcpConnectionPorts.Contains(i)), i => !udpListenerPorts.Contains(i)));
 
-                return activeUDPPort;
+                return freeUDPPort;
 
             }
             catch (Exception ex)
