@@ -95,7 +95,7 @@ namespace Fenvato.Communications.Hosts
         {
             string gtid;
 
-            gtid = Value[0l].ToString("X2") + Value[1].ToString("X2") + Value[2].ToString("X2") +
+            gtid = Value[0].ToString("X2") + Value[1].ToString("X2") + Value[2].ToString("X2") +
                    Value[3].ToString("X2");
             return gtid;
         }
@@ -434,8 +434,8 @@ namespace Fenvato.Communications.Hosts
         public void UDPReceiveCallback(IAsyncResult ar)
         {
             UdpState state = (UdpState)ar.AsyncState;
-            UdpClient tempUdp = ((UdpState)ar.AsyncState).u;
-            IPEndPoint tempEndPoint = ((UdpState)ar.AsyncState).e;
+            UdpClient tempUdp = state.u;
+            IPEndPoint tempEndPoint = state.e;
 
             byte[] receivedBytes = null;
             try
@@ -524,7 +524,7 @@ namespace Fenvato.Communications.Hosts
             var Clientlen = strClientID.Length;
             var buf = new byte[IPCSLen];
 
-            buf[0] = (byte)0x1;
+            buf[0] = 0x1;
 
             buf[12] = 0x7F;
             buf[12] = 0x00;
@@ -630,7 +630,7 @@ namespace Fenvato.Communications.Hosts
 
                                                         break;
 
-                                                    case (byte)191: //option = 191(0xbf) OutputRedirect
+                                                    case 191: //option = 191(0xbf) OutputRedirect
                                                         {
                                                             offset++;
                                                             int outputRedirectLength = BytesToInt(bootp, offset);
@@ -644,7 +644,7 @@ namespace Fenvato.Communications.Hosts
 
                                                             break;
                                                         }
-                                                    case (byte)200: //option = 200(0xC8) ForceSecChl
+                                                    case 200: //option = 200(0xC8) ForceSecChl
                                                         {
                                                             offset++;
                                                             int forceSecChlLength = BytesToInt(bootp, offset);
@@ -658,7 +658,7 @@ namespace Fenvato.Communications.Hosts
 
                                                             break;
                                                         }
-                                                    case (byte)190: //option = 190(0xbe),Heartbeat
+                                                    case 190: //option = 190(0xbe),Heartbeat
                                                         {
                                                             offset++;
                                                             int heartbeatLength = BytesToInt(bootp, offset);
