@@ -775,8 +775,7 @@ namespace Fenvato.Communications.Hosts
         /// <returns></returns>
         private string CleanupClientIDString(string clientid)
         {
-            string returnValue = Regex.Replace(clientid, @"[^a-zA-Z0-9]", "");
-            return returnValue;
+            return Regex.Replace(clientid, @"[^a-zA-Z0-9]", "");
         }
 
         #endregion
