@@ -57,7 +57,7 @@ namespace Fenvato.PrintManager.ApolloATBDriver
         /// <summary>
         /// Receive state is kept between DataReceived calls so that frames can span reads.
         /// </summary>
-        private bool _midDataRetrieve;
+        private bool _insideFrame;
         private string _localReadBuffer = string.Empty;
         /// <summary>
         /// Collects a multi-part job until its final block arrives.
@@ -345,10 +345,10 @@ namespace Fenvato.PrintManager.ApolloATBDriver
                         switch (k)
                         {
                             case (char)STX:
-                                _midDataRetrieve = true;
+                                _insideFrame = true;
                                 continue;
                             case (char)ETX:
-                                _midDataRetrieve = false;
+                                _insideFrame = false;
 
                                 if (_isTestPrint)
                                 {
@@ -372,7 +372,7 @@ namespace Fenvato.PrintManager.ApolloATBDriver
 
                                 continue;
                             default:
-                                if (_midDataRetrieve)
+                                if (_insideFrame)
                                 {
                                     _localReadBuffer += k;
                                 }
@@ -520,8 +520,8 @@ namespace Fenvato.PrintManager.ApolloATBDriver
                                    "[012345678901234567890123456789012345678901234567890123456789012345678901]\\n" +
                                    "$G]]\\f";
                 // Every character in txt is ASCII, so each one encodes to a single byte.
-                var ascii = new UTF8Encoding();
-                var buf = ascii.GetBytes(txt);
+                var encoding = new UTF8Encoding();
+                var buf = encoding.GetBytes(txt);
 
                 #region ===== DEBUG ONLY: DATA TO BE PRINTED =====
                 if (_dumpData != 0)
