@@ -24,10 +24,10 @@ namespace Fenvato.PrintManager.OPTATDriver
         private bool _bError;
 
 
-        // Time-out duration in milliseconds 
+        // Block size in characters, derived from the write time-out.
         // This is based on allowing or a bit more time than the AT600 whilst 
         // reading and writing. Worse case AT600 is 0.5 of a second.
-        private int SafeTimeOut
+        private int SafeBlockSize
         {
             get
             {
@@ -66,7 +66,7 @@ namespace Fenvato.PrintManager.OPTATDriver
         {
             _logger.Debug("Calling CreateSerialPort() method...");
             // Each single-byte read may wait up to 5 s. WriteTimeout also sets the block size
-            // through SafeTimeOut.
+            // through SafeBlockSize.
             _comport = new SerialPort
             {
                 PortName = sPortName,
@@ -317,28 +317,28 @@ namespace Fenvato.PrintManager.OPTATDriver
 
             UTF8Encoding encoder = new UTF8Encoding();
             bool bAborted = false;
-            if (SafeTimeOut != 0)
+            if (SafeBlockSize != 0)
             {
-                // The message is sent in blocks of SafeTimeOut chars
+                // The message is sent in blocks of SafeBlockSize chars
                 int iString_array_Pos = 0;
 
                 // Only text longer than one block goes through this loop. For example, 20000 chars
                 // at 9600 baud go out as 9552 and 9552 here, then a final block of 896 after the
                 // loop.
-                while (_iOutStandingBytes > SafeTimeOut)
+                while (_iOutStandingBytes > SafeBlockSize)
                 {
                     // If DSR or CTS drops mid-message, the blocks already sent stay sent and the
                     // caller only gets false.
                     if (CheckPortStatus()) // Continue until An error occurs or DSR/CTS drop.
                     {
-                        _iOutStandingBytes -= SafeTimeOut;
+                        _iOutStandingBytes -= SafeBlockSize;
                         // The message must hold at least the outstanding number of characters, or
                         // Substring throws.
-                        string sSafeMessage = _messagetoWrite.Substring(iString_array_Pos, SafeTimeOut);
+                        string sSafeMessage = _messagetoWrite.Substring(iString_array_Pos, SafeBlockSize);
                         byte[] bSafeBytes = encoder.GetBytes(sSafeMessage);
                         WriteAtb(bSafeBytes, bSafeBytes.Length, true);
 
-                        iString_array_Pos += SafeTimeOut;
+                        iString_array_Pos += SafeBlockSize;
 
 
                         // Poll the ATB ready for send (CTS high) . give it 1 second for
