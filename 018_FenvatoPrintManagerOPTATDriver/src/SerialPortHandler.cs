@@ -434,12 +434,12 @@ namespace Fenvato.PrintManager.OPTATDriver
         public bool TestAtb()
         {
             _logger.Debug("Calling TestAtb() method...");
-            string errorMessage = "PS";
+            string testCommand = "PS";
 
 
             // "PS" fits in one block, so it is sent as a single ETX-terminated frame.
             if (_comport.CtsHolding && _comport.DsrHolding)
-                return WriteData(errorMessage, errorMessage.Length);
+                return WriteData(testCommand, testCommand.Length);
 
             // DSR is checked first, so only one cause is logged even when both lines are low.
             if (!_comport.DsrHolding)
