@@ -19,14 +19,14 @@ namespace Fenvato.PrintManager.PDFPrintDriver
             PrintServer printServer = null;
             try
             {
-                var ticketNameKeyValue = string.Empty;
+                var printServerName = string.Empty;
                 // RemoveEmptyEntries drops the empty segments produced by the leading double
                 // backslash, so index 0 is the server name.
                 var printServerNameValues = selectedPrinter.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 if (printServerNameValues.Length > 1)
                 {
-                    ticketNameKeyValue = @"\\" + printServerNameValues[0];
-                    printServer = new PrintServer(ticketNameKeyValue);
+                    printServerName = @"\\" + printServerNameValues[0];
+                    printServer = new PrintServer(printServerName);
                 }
                 else
                 {
