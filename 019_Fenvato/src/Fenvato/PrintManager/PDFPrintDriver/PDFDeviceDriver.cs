@@ -77,11 +77,11 @@ namespace Fenvato.PrintManager.PDFPrintDriver
             // A missing or unparsable DefaultPrinter value means the configured printer is used.
             if (bool.TryParse(_isDefaultPrinter, out usedefaultPrinter)) { Logger.Debug("We are using default printer:  " + _isDefaultPrinter); }
             else { usedefaultPrinter = false; }
-            var driver = configparams["Windows Printer"];
+            var windowsPrinter = configparams["Windows Printer"];
             string printerName;
-            if (!String.IsNullOrEmpty(driver))
+            if (!String.IsNullOrEmpty(windowsPrinter))
             {
-                printerName = driver.Trim(' ');
+                printerName = windowsPrinter.Trim(' ');
                 Logger.Info("PDF printer fetched from config file : " + printerName);
             }
             else
