@@ -318,7 +318,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
         /// Normalises line endings, strips nulls and form feeds from the data stream coming in
         /// and ends it with a CR LF.
         /// </summary>
-        private string TestForStripCRLF(string src)
+        private string StripCRLF(string src)
         {
             if (GlobalLoggingOptions.IsDiagnostic)
             {
@@ -533,7 +533,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
                         }
                     }
 
-                    _printStream = TestForStripCRLF(_printStream);      // must clean up CR LF
+                    _printStream = StripCRLF(_printStream);      // must clean up CR LF
                 }
 
 
