@@ -613,15 +613,15 @@ namespace Fenvato.PrintManager.ItineraryDriver
                     string szTempLine = string.Empty;
 
                     // if on new page expecting any CRLF and NULS stripped off
-                    int nCRPos = _printStream.IndexOf('\n', _printStreamPosition);
+                    int nLFPos = _printStream.IndexOf('\n', _printStreamPosition);
                     int nFFPos = _printStream.IndexOf((char)0x0C, _printStreamPosition);
 
                     if (GlobalLoggingOptions.IsDiagnostic)
                     {
-                        Logger.Error(string.Format("Find line of data, pos:{0}, posFF:{1}", nCRPos, nFFPos));
+                        Logger.Error(string.Format("Find line of data, pos:{0}, posFF:{1}", nLFPos, nFFPos));
                     }
 
-                    if (nCRPos < 0)
+                    if (nLFPos < 0)
                     {
                         _linesFromTPF++;
 
@@ -664,10 +664,10 @@ namespace Fenvato.PrintManager.ItineraryDriver
                     else
                     {
                         _linesFromTPF++;
-                        if (nFFPos >= 0 && nFFPos < nCRPos)
+                        if (nFFPos >= 0 && nFFPos < nLFPos)
                         {
                             _linesFromTPF = 0;
-                            if (nFFPos == nCRPos - 2)
+                            if (nFFPos == nLFPos - 2)
                             {
                                 szTempLine = _printStream.Substring(_printStreamPosition, nFFPos - _printStreamPosition);
                                 _printStreamPosition = nFFPos + 3;
@@ -686,9 +686,9 @@ namespace Fenvato.PrintManager.ItineraryDriver
                             break;
                         }
 
-                        int nLineEnd = (nCRPos > _printStreamPosition && _printStream[nCRPos - 1] == '\r') ? nCRPos - 1 : nCRPos;
+                        int nLineEnd = (nLFPos > _printStreamPosition && _printStream[nLFPos - 1] == '\r') ? nLFPos - 1 : nLFPos;
                         szTempLine = _printStream.Substring(_printStreamPosition, nLineEnd - _printStreamPosition);
-                        _printStreamPosition = nCRPos + 1;
+                        _printStreamPosition = nLFPos + 1;
                     }
 
                     Logger.Debug("Call HandleLineWrap to Check for more lines and line wrap");
