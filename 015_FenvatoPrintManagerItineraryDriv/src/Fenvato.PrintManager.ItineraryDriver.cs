@@ -233,9 +233,9 @@ namespace Fenvato.PrintManager.ItineraryDriver
             string strLeftMargin = configparams["Left Margin"];
             string strTopMargin = configparams["Top Margin"];
             string strLinesPerPage = configparams["Lines Per Page"];
-            string strCharactesPerLine = configparams["Characters Per Line"];
+            string strCharactersPerLine = configparams["Characters Per Line"];
             string strLineSpacing = configparams["Line Spacing"];
-            Logger.Debug("Left Margin: " + strLeftMargin + " Top Margin: " + strTopMargin + " Lines Per Page: " + strLinesPerPage + " Characters Per Line: " + strCharactesPerLine + " Line Spacing: " + strLineSpacing);
+            Logger.Debug("Left Margin: " + strLeftMargin + " Top Margin: " + strTopMargin + " Lines Per Page: " + strLinesPerPage + " Characters Per Line: " + strCharactersPerLine + " Line Spacing: " + strLineSpacing);
             if (!Int32.TryParse(strLeftMargin, out _leftMargin))
             {
                 _leftMargin = 0;
@@ -251,7 +251,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
                 _linesPerPage = 0;
             }
 
-            if (!Int32.TryParse(strCharactesPerLine, out _charactersPerLine))
+            if (!Int32.TryParse(strCharactersPerLine, out _charactersPerLine))
             {
                 _charactersPerLine = 0;
             }
