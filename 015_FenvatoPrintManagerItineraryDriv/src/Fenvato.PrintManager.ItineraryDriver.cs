@@ -269,7 +269,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
             try
             {
                 if (configparams["Font Name"] != null)
-                    strFontName = configparams["Font Name"].ToString();
+                    strFontName = configparams["Font Name"];
                 _textFont = new Font(strFontName, _fontSize);
             }
             catch (Exception fontEx)
