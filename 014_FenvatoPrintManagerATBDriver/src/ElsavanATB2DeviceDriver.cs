@@ -664,7 +664,7 @@ namespace Fenvato.PrintManager.ATBDriver
             {
                 Logger.Debug("TCN Number entering WriteToAtb2() method is: " + tcn + " with the Thread ID is: " + Thread.CurrentThread.ManagedThreadId);
 
-                var wrdata = GenerateAtb2Stream(data, false);
+                var frame = GenerateAtb2Stream(data, false);
 
                 // Idle is set before the port is touched, so InUse reports busy for the rest of
                 // this job.
@@ -678,7 +678,7 @@ namespace Fenvato.PrintManager.ATBDriver
                 // Bytes go out one at a time, and the next byte waits until the printer raises
                 // CTS. The 60 second limit counts from when each byte was written, so a slow but
                 // steady printer never times out on the job as a whole.
-                foreach (var currByte in wrdata)
+                foreach (var currByte in frame)
                 {
                     _serialPort.Write(new[] { currByte }, 0, 1);
                     DateTime dtRequestTime = DateTime.Now;
@@ -702,11 +702,11 @@ namespace Fenvato.PrintManager.ATBDriver
                 }
                 Logger.Debug("WriteToAtb2: bytes written");
                 {
-                    bool readstxetxraw = false; //Have read STX or ETB?
+                    bool readStx = false; //Have read STX or ETB?
                     {
                         bool stopReading = false;
                         {
-                            List<byte> reachars = new List<byte>();
+                            List<byte> replyBytes = new List<byte>();
                             {
                                 // ReadByte blocks until a byte arrives or the port's read timeout
                                 // ends; a timeout lands in the TimeoutException handler below.
@@ -727,13 +727,13 @@ namespace Fenvato.PrintManager.ATBDriver
                                     else if (intCurrByte == STX)
                                     {
                                         // Received the starting character
-                                        readstxetxraw = true;
+                                        readStx = true;
                                     }
                                     // Between STX and ETX characters?
-                                    else if (readstxetxraw)
+                                    else if (readStx)
                                     {
                                         // Save this response character
-                                        reachars.Add(Convert.ToByte(intCurrByte));
+                                        replyBytes.Add(Convert.ToByte(intCurrByte));
                                     }
                                 }
                                 Logger.Debug("WriteToAtb2: bytes read in");
@@ -743,7 +743,7 @@ namespace Fenvato.PrintManager.ATBDriver
                                 Logger.Debug("WriteToAtb2: Sent ACK to ATB");
                                 // ..and encode it, thereby clearing data buffer, and
                                 // send response to device connector as done..
-                                string strCurrAnswer = Encoding.ASCII.GetString(reachars.ToArray());
+                                string strCurrAnswer = Encoding.ASCII.GetString(replyBytes.ToArray());
 
                                 // Let printer process command FIRST before processing response.
                                 // NOTE: Must sleep some otherwise resp returns too fast.
