@@ -27,7 +27,7 @@ namespace Fenvato.PrintManager.DataScope {
         }
 
         public void NotifyToDataScope(TraceData e) {
-            _printManagerDatascopeViewModel.OnDataScopeRecieved(e);
+            _printManagerDatascopeViewModel.OnDataScopeReceived(e);
         }
 
         public void Stop() {

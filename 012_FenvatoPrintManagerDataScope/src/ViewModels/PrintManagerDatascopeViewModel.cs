@@ -62,7 +62,7 @@ namespace Fenvato.PrintManager.DataScope.ViewModels
         /// thread, so the entry is added on the UI thread.
         /// </summary>
         /// <param name="e">The trace data.</param>
-        public void OnDataScopeRecieved(TraceData e)
+        public void OnDataScopeReceived(TraceData e)
         {
             var traceData = new DataScopeTraceData(Interlocked.Increment(ref _sequence), e.TraceType,
                 e.DeviceOrdinal.ToString(), e.Data == null ? typeof(object) : e.Data.GetType(), e.Data);
