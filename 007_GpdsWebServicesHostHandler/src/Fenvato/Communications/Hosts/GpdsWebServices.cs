@@ -196,7 +196,7 @@ namespace Fenvato.Communications.Hosts
 
             _logger.Debug("GpdsWebServices RegisterService -- GPDSRegistrationResponse :   " + response);
 
-            return (int)result;
+            return result;
         }
 
         //WSC-2444 -- Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
@@ -303,7 +303,7 @@ namespace Fenvato.Communications.Hosts
 
             response = gpdsresponse;
 
-            return (int)result;
+            return result;
         }
 
         //WSC-2444 -- Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
@@ -416,7 +416,7 @@ namespace Fenvato.Communications.Hosts
                 _logger.Error("GpdsWebServices.SendAnswerback() threw Exception: ", ex);
             }
 
-            return (int)result;
+            return result;
         }
 
         /// <summary>
