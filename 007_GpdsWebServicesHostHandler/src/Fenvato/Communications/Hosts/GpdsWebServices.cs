@@ -71,7 +71,7 @@ namespace Fenvato.Communications.Hosts
         }
 
 
-        //WSC-2444 -- Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
+        //Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
         public int RegisterService(NotificationData notificationdata,
             GPDSRegistrationOperationAction action,
             out GPDSRegistrationResponse response, SecureString username, SecureString password, string serviceaddress = null)
@@ -199,7 +199,7 @@ namespace Fenvato.Communications.Hosts
             return result;
         }
 
-        //WSC-2444 -- Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
+        //Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
         public int RetrieveDocument(String queuename, out GPDSDocumentResponse response,
             SecureString username, SecureString password, string serviceaddress = null)
         {
@@ -306,7 +306,7 @@ namespace Fenvato.Communications.Hosts
             return result;
         }
 
-        //WSC-2444 -- Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
+        //Earlier CredentialInformation was passed for username and password properties, but now its replaced with SecureString.
         public int SendAnswerback(GPDSDocumentResponse originalresponse, bool answerBackSuccess, byte[] data, SecureString username, SecureString password, string serviceaddress = null)
         {
             int result = -1; // default
@@ -436,7 +436,7 @@ namespace Fenvato.Communications.Hosts
             // inside the request body.
             using (var client = new PasswordMaintenanceServicePortTypeClient())
             {
-                //WSC-2444 Declare request and response to null
+                //Declare request and response to null
                 PasswordMaintenanceServiceRequest request = null;
                 PasswordMaintenanceServiceResponse response = null;
 
