@@ -233,9 +233,9 @@ namespace Fenvato.PrintManager.ItineraryDriver
             string strLeftMargin = configparams["Left Margin"];
             string strTopMargin = configparams["Top Margin"];
             string strLinesPerPage = configparams["Lines Per Page"];
-            string strCharactesPerLine = configparams["Characters Per Line"];
+            string strCharactersPerLine = configparams["Characters Per Line"];
             string strLineSpacing = configparams["Line Spacing"];
-            Logger.Debug("Left Margin: " + strLeftMargin + " Top Margin: " + strTopMargin + " Lines Per Page: " + strLinesPerPage + " Characters Per Line: " + strCharactesPerLine + " Line Spacing: " + strLineSpacing);
+            Logger.Debug("Left Margin: " + strLeftMargin + " Top Margin: " + strTopMargin + " Lines Per Page: " + strLinesPerPage + " Characters Per Line: " + strCharactersPerLine + " Line Spacing: " + strLineSpacing);
             if (!Int32.TryParse(strLeftMargin, out _leftMargin))
             {
                 _leftMargin = 0;
@@ -251,7 +251,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
                 _linesPerPage = 0;
             }
 
-            if (!Int32.TryParse(strCharactesPerLine, out _charactersPerLine))
+            if (!Int32.TryParse(strCharactersPerLine, out _charactersPerLine))
             {
                 _charactersPerLine = 0;
             }
@@ -269,7 +269,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
             try
             {
                 if (configparams["Font Name"] != null)
-                    strFontName = configparams["Font Name"].ToString();
+                    strFontName = configparams["Font Name"];
                 _textFont = new Font(strFontName, _fontSize);
             }
             catch (Exception fontEx)
@@ -318,7 +318,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
         /// Normalises line endings, strips nulls and form feeds from the data stream coming in
         /// and ends it with a CR LF.
         /// </summary>
-        private string TestForStripCRLF(string src)
+        private string StripCRLF(string src)
         {
             if (GlobalLoggingOptions.IsDiagnostic)
             {
@@ -533,7 +533,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
                         }
                     }
 
-                    _printStream = TestForStripCRLF(_printStream);      // must clean up CR LF
+                    _printStream = StripCRLF(_printStream);      // must clean up CR LF
                 }
 
 
@@ -613,15 +613,15 @@ namespace Fenvato.PrintManager.ItineraryDriver
                     string szTempLine = string.Empty;
 
                     // if on new page expecting any CRLF and NULS stripped off
-                    int nCRPos = _printStream.IndexOf('\n', _printStreamPosition);
+                    int nLFPos = _printStream.IndexOf('\n', _printStreamPosition);
                     int nFFPos = _printStream.IndexOf((char)0x0C, _printStreamPosition);
 
                     if (GlobalLoggingOptions.IsDiagnostic)
                     {
-                        Logger.Error(string.Format("Find line of data, pos:{0}, posFF:{1}", nCRPos, nFFPos));
+                        Logger.Error(string.Format("Find line of data, pos:{0}, posFF:{1}", nLFPos, nFFPos));
                     }
 
-                    if (nCRPos < 0)
+                    if (nLFPos < 0)
                     {
                         _linesFromTPF++;
 
@@ -664,10 +664,10 @@ namespace Fenvato.PrintManager.ItineraryDriver
                     else
                     {
                         _linesFromTPF++;
-                        if (nFFPos >= 0 && nFFPos < nCRPos)
+                        if (nFFPos >= 0 && nFFPos < nLFPos)
                         {
                             _linesFromTPF = 0;
-                            if (nFFPos == nCRPos - 2)
+                            if (nFFPos == nLFPos - 2)
                             {
                                 szTempLine = _printStream.Substring(_printStreamPosition, nFFPos - _printStreamPosition);
                                 _printStreamPosition = nFFPos + 3;
@@ -686,9 +686,9 @@ namespace Fenvato.PrintManager.ItineraryDriver
                             break;
                         }
 
-                        int nLineEnd = (nCRPos > _printStreamPosition && _printStream[nCRPos - 1] == '\r') ? nCRPos - 1 : nCRPos;
+                        int nLineEnd = (nLFPos > _printStreamPosition && _printStream[nLFPos - 1] == '\r') ? nLFPos - 1 : nLFPos;
                         szTempLine = _printStream.Substring(_printStreamPosition, nLineEnd - _printStreamPosition);
-                        _printStreamPosition = nCRPos + 1;
+                        _printStreamPosition = nLFPos + 1;
                     }
 
                     Logger.Debug("Call HandleLineWrap to Check for more lines and line wrap");
