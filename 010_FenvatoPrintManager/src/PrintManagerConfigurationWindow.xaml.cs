@@ -2133,7 +2133,7 @@ namespace Fenvato.PrintManager
             }
             catch (Exception ex)
             {
-                Logger.Error("Error in UpdateItineraySection() " + ex.Message);
+                Logger.Error("Error in UpdateItinerarySection() " + ex.Message);
             }
         }
 

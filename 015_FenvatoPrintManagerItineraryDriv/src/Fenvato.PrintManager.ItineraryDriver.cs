@@ -322,7 +322,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
         {
             if (GlobalLoggingOptions.IsDiagnostic)
             {
-                Logger.Error("Calling TestForStripCRLF on stream.");
+                Logger.Error("Calling StripCRLF on stream.");
             }
 
             char[] chars = { '\r', '\n' };
@@ -372,7 +372,7 @@ namespace Fenvato.PrintManager.ItineraryDriver
 
             if (GlobalLoggingOptions.IsDiagnostic)
             {
-                Logger.Error("Calling TestForStripCRLF to remove line feeds from end.");
+                Logger.Error("Calling StripCRLF to remove line feeds from end.");
             }
 
             src = src.TrimEnd(chars) + "\r\n";
