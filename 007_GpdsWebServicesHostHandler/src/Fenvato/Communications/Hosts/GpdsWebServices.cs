@@ -501,19 +501,9 @@ namespace Fenvato.Communications.Hosts
                     _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
                     result = false;
                 }
-                catch (CommunicationException ex)
+                catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException || ex is WebException)
                 {
-                    _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
-                    result = false;
-                }
-                catch (TimeoutException ex)
-                {
-                    _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
-                    result = false;
-                }
-                catch (WebException ex)
-                {
-                    // Mono's client reports a refusal such as 401 this way.
+                    // Mono's client reports a refusal such as 401 as a WebException.
                     _logger.Error("GPDSWebServices.ChangeWebServicePassword() - Error executing Password Change: " + ex.Message);
                     result = false;
                 }
