@@ -959,7 +959,6 @@ namespace Fenvato.Communications.Hosts
     }
 
     readonly object _sync = new object();
-    string referenceKey = string.Empty;
     private readonly Dictionary<int, string> _referenceKeyForOrdinal = new Dictionary<int, string>();
 
     private void CheckGpdsDocumentQueue(int ordinal)
@@ -1093,7 +1092,7 @@ namespace Fenvato.Communications.Hosts
                     if (!String.IsNullOrEmpty(response.Task.Document.payload[0].documentImage.image))
                     {
                       var tcn = response.Task.Document.contextInformation.tcn;
-                      referenceKey = (queuename) + (tcn);
+                      string referenceKey = (queuename) + (tcn);
                       _referenceKeyForOrdinal[ordinal] = referenceKey;
                       // An existing entry for the same queue and TCN is replaced so that Add does
                       // not throw on a re-fetched document.
