@@ -21,7 +21,7 @@ namespace Fenvato.PrintManager.Drivers
         /// </summary>
         /// <param name="executable">Exe Path</param>
         public NULLDriver(string executable)
-            : base(string.Empty, Fenvato.PrintManager.Drivers.DriverType.MIR, string.Empty, executable, false)
+            : base(string.Empty, Fenvato.PrintManager.Drivers.DriverType.NULL, string.Empty, executable, false)
         {
         }
 
