@@ -2260,14 +2260,25 @@ namespace Fenvato.PrintManager
             this.devicePropertyGrid.Visibility = this.lbxDeviceDrivers.Items.Count > 0 ? Visibility.Visible : Visibility.Hidden;
 
             // The restart notice appears only when the service is not stopped or the monitor
-            // process is running. Reading Status throws if no service of that name is installed.
+            // process is running. Reading Status throws if no service of that name is installed,
+            // which counts as stopped.
             var gpmService = new ServiceController("GPM_Service.exe");
 
             var presence = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
             var processMonitorService = presence.Length > 0 ? presence[0] : null;
 
+            ServiceControllerStatus gpmServiceStatus;
+            try
+            {
+                gpmServiceStatus = gpmService.Status;
+            }
+            catch (InvalidOperationException)
+            {
+                gpmServiceStatus = ServiceControllerStatus.Stopped;
+            }
+
             // if both services is stopped return
-            if (gpmService.Status == ServiceControllerStatus.Stopped && processMonitorService == null)
+            if (gpmServiceStatus == ServiceControllerStatus.Stopped && processMonitorService == null)
             {
                 return;
             }
