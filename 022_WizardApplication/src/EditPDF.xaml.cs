@@ -396,8 +396,15 @@ namespace WizardApplication
             Process[] monitorProcesses = Process.GetProcessesByName("Fenvato.PrintManager.TPMServiceMonitor");
 
             Process monitorProcess = (monitorProcesses.Length > 0 ? monitorProcesses[0] : null);
-            if (serviceController.Status == ServiceControllerStatus.Stopped)
+            try
             {
+                if (serviceController.Status == ServiceControllerStatus.Stopped)
+                {
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                // No service of that name is installed; the edit is finished all the same.
             }
         }
         private void PopulateDrivers(string deviceName)
@@ -429,9 +436,7 @@ namespace WizardApplication
                     ReloadConfig("Driver.Config");
 
                     PopulateDrivers(DeviceName);
-                    // SetChanges runs before Close. If its service status query throws, for
-                    // instance when no service of that name is installed, the catch below logs it
-                    // and the window stays open without the message.
+                    // SetChanges runs before Close.
                     SetChanges();
                     // The window is closed before the message box, so the message appears after
                     // this page is gone.
@@ -554,8 +559,7 @@ namespace WizardApplication
             PrintManagerConfigurationElement ignoreLineFeed = new PrintManagerConfigurationElement() { Key = "IgnoreLineFeeder", Value = MainView.GetInstance.PDFPrinter.UsePDFLineFeeder.ToString() };
 
             // SelectedPageSetting must be set before this runs. When it is null, the exception
-            // leaves the file untouched and is logged in OnNextClick, which still switches the
-            // page to its finish state.
+            // leaves the file untouched and is logged in OnNextClick, which stays on the edit page.
             PrintManagerConfigurationElement pdfpgstng = new PrintManagerConfigurationElement() { Key = "ConfigFilePath", Value = MainView.GetInstance.PDFPrinter.SelectedPageSetting.ConfigFilePath };
 
             properties.Add(type);
