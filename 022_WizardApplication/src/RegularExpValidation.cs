@@ -189,16 +189,18 @@ namespace WizardApplication
             if (value == null)
                 throw new ArgumentNullException("value");
             
-            // Only names that match the pattern are looked up; a name that fails the pattern still
-            // passes this rule.
-            if (this._regex.IsMatch(value.ToString()) && IsDeviceNameExist(value.ToString()))
+            // A name that fails the pattern fails this rule; only names that match it are looked
+            // up. Reporting one error drops the other, as the device number does.
+            bool isValidName = this._regex.IsMatch(value.ToString());
+            if (!isValidName || IsDeviceNameExist(value.ToString()))
             {
                 MainView.GetInstance.AggregateWizardSteps.IsEnabled = false;
-                MainView.GetInstance.AggregateWizardSteps.ErrorMessage = Resources.MESSAGE_DEVICE_NAME_ALREADY_EXISTS;
-                if (!MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Contains(Resources.MESSAGE_DEVICE_NAME_ALREADY_EXISTS))
+                MainView.GetInstance.AggregateWizardSteps.ErrorMessage = isValidName ? Resources.MESSAGE_DEVICE_NAME_ALREADY_EXISTS : Resources.MESSAGE_ONLY_ALPHA_NUMERIC_CHARACTERS_ALLOWED;
+                if (!MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Contains(MainView.GetInstance.AggregateWizardSteps.ErrorMessage))
                 {
                     MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Add(MainView.GetInstance.AggregateWizardSteps.ErrorMessage);
                 }
+                MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Remove(isValidName ? Resources.MESSAGE_ONLY_ALPHA_NUMERIC_CHARACTERS_ALLOWED : Resources.MESSAGE_DEVICE_NAME_ALREADY_EXISTS);
                 if (MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Count > 0)
                 {
                     MainView.GetInstance.AggregateWizardSteps.ShowErrorMessage = Visibility.Visible;
@@ -210,6 +212,7 @@ namespace WizardApplication
             }
 
             MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Remove(Resources.MESSAGE_DEVICE_NAME_ALREADY_EXISTS);
+            MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Remove(Resources.MESSAGE_ONLY_ALPHA_NUMERIC_CHARACTERS_ALLOWED);
             if (MainView.GetInstance.AggregateWizardSteps.ErrorMessages.Count > 0)
             {
                 MainView.GetInstance.AggregateWizardSteps.ShowErrorMessage = Visibility.Visible;
