@@ -24,8 +24,11 @@ namespace Fenvato.PrintManager.Tests
 
         public void Dispose()
         {
-            // Only a timeout shuts the wake-up listeners down.
+            // Only a timeout shuts the wake-up listeners down, and that frees their port.
             Assert.Equal(ConfigurationErrors.Timeout, LcnConfigurationTests.FetchError(Handler, LcnConfigurationTests.SilentUdpPort(), 100));
+            var listener = new TcpListener(IPAddress.Loopback, 5069);
+            listener.Start();
+            listener.Stop();
         }
     }
 
@@ -75,6 +78,26 @@ namespace Fenvato.PrintManager.Tests
         {
             var other = new ConfigServerHandler(null, true);
             Assert.Equal(ConfigurationErrors.Timeout, FetchError(other, SilentUdpPort(), 300));
+        }
+
+        [Fact]
+        public void ReplyCutShortIsNotTakenForTheConfiguration()
+        {
+            // A reply that ends inside option 43, at the length of its first sub-option.
+            var reply = new byte[245];
+            reply[0] = 2;
+            new byte[] { 0x63, 0x82, 0x53, 0x63, 43, 0, 20, 1, 0 }.CopyTo(reply, 236);
+            using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                new Thread(() =>
+                {
+                    IPEndPoint from = null;
+                    server.Receive(ref from);
+                    server.Send(reply, reply.Length, from);
+                }) { IsBackground = true }.Start();
+                var other = new ConfigServerHandler(null, true);
+                Assert.Equal(ConfigurationErrors.Timeout, FetchError(other, ((IPEndPoint)server.Client.LocalEndPoint).Port, 1000));
+            }
         }
 
         /// <summary>

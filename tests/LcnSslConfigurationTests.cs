@@ -37,5 +37,16 @@ namespace Fenvato.PrintManager.Tests
                     LcnConfigurationTests.RunExample("ssl 127.0.0.1 " + server.Port + " 00CID123 LCNUSER wrong", proxy.Port));
             }
         }
+
+        [Fact]
+        public void ProxyThatCannotBeReachedIsReportedAsATimeout()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Assert.Equal("Configuration error: Timeout\n",
+                LcnConfigurationTests.RunExample("ssl 127.0.0.1 6767 00CID123 LCNUSER secret", closedPort));
+        }
     }
 }

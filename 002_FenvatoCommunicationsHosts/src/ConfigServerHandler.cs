@@ -145,6 +145,7 @@ namespace Fenvato.Communications.Hosts
         private UdpState udpState = null;
 
         Hashtable hashThreadsWakeUp = new Hashtable();
+        Hashtable hashListenersWakeUp = Hashtable.Synchronized(new Hashtable());
 
         readonly ILogger _logger = new Log4NetLoggingService().GetLogger("GPMApolloElsavanLCNHostLog");
 
@@ -307,6 +308,10 @@ namespace Fenvato.Communications.Hosts
                 else
                 {
                     bool CallStatus = communicationshandler.ConnectToServer(strCID, endPoint, username, password);
+                    if (!CallStatus)
+                    {
+                        throw new ApplicationException("No connection to the SSL server");
+                    }
                 }
             }
 
@@ -316,6 +321,12 @@ namespace Fenvato.Communications.Hosts
                 /*added log to appinsights*/
                 Fenvato.PrintManager.Logging.ApplicationInsights.Instance.LogException(new Microsoft.ApplicationInsights.DataContracts.ExceptionTelemetry(ex));
                 var FailureInfo = ex.Message;
+                // Only plain-text mode has a timer to report the failure, so it is reported here
+                // as the timeout the caller would otherwise wait for.
+                if (!_forcePlainText)
+                {
+                    OnConfigErrorReceived(new ConfigErrorEventArgs(ConfigurationErrors.Timeout));
+                }
             }
         }
         private void ShutdownListeners()
@@ -332,6 +343,13 @@ namespace Fenvato.Communications.Hosts
             {
                 try
                 {
+                    // An abort waits for a blocked accept to return; stopping the listener ends
+                    // the accept, and frees the port, now.
+                    TcpListener listener = (TcpListener)hashListenersWakeUp[host];
+                    if (listener != null)
+                    {
+                        listener.Stop();
+                    }
                     Thread threadTemp = (Thread)hashThreadsWakeUp[host];
                     threadTemp.Abort();
                 }
@@ -341,6 +359,7 @@ namespace Fenvato.Communications.Hosts
             }
 
             hashThreadsWakeUp.Clear();
+            hashListenersWakeUp.Clear();
 
             if (udpClient != null)
             {
@@ -405,6 +424,7 @@ namespace Fenvato.Communications.Hosts
                 ListerState state = (ListerState)obj;
 
                 TcpListener server = new TcpListener(state.localAddr, state.port);
+                hashListenersWakeUp[state.localAddr.ToString()] = server;
                 server.Start();
 
                 //Now that we are all setup, we just loop waiting for connections...
@@ -708,6 +728,7 @@ namespace Fenvato.Communications.Hosts
                             /*added log to appinsights*/
                             Fenvato.PrintManager.Logging.ApplicationInsights.Instance.LogException(new Microsoft.ApplicationInsights.DataContracts.ExceptionTelemetry(ex));
                             retVal = false;
+                            return retVal;
                         }
                     }
                     else
