@@ -17,6 +17,7 @@ namespace Fenvato.PrintManager.Tests
     /// The GPDS host handler against the GPDS and notification gateway stand-ins, joined to NULL
     /// devices (ordinals 1 and 2) by the example host from a Host.Config and a Driver.Config.
     /// </summary>
+    [Collection("GPDS inhibit flag")]
     public class GpdsHostHandlerTests : IDisposable
     {
         private readonly GpdsServiceStandIn _services = new GpdsServiceStandIn();

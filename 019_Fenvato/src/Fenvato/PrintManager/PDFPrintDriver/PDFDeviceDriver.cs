@@ -329,19 +329,16 @@ namespace Fenvato.PrintManager.PDFPrintDriver
                     {
                         Logger.Warn("PDF device Status = " + _status);
                         Logger.Debug("TCN Number " + tcnreference + " from WriteDataAsync() method is could not be processed: ");
-                        // Only a Busy device reports a write failure here. A Paused or InError
-                        // device just logs a warning and discards the data.
-                        if (_status == DeviceStatusType.Busy)
-                        {
-                            OnWriteFailed(new DeviceWriteErrorEventArgs(_whoWeAreBeingUsedBy,
-                                                                        HostAnswerback.GPrintNotRecognized,
-                                                                        "PDF Print Failure"));
+                        // A Busy, Paused or InError device refuses the ticket, and the host
+                        // that sent it is told.
+                        OnWriteFailed(new DeviceWriteErrorEventArgs(hostname,
+                                                                    HostAnswerback.GPrintNotRecognized,
+                                                                    "PDF Print Failure"));
 
-                            ApplicationInsights.Instance.LogEvent("PDF Ticket Status",
-                              new Dictionary<string, string> { { "Is PDF Ticket Printed?","NO"},
-                                                               {"Client ID",_pdfClientId },
-                                                               {"GPDS TCN Number", tcnreference }});
-                        }                             
+                        ApplicationInsights.Instance.LogEvent("PDF Ticket Status",
+                          new Dictionary<string, string> { { "Is PDF Ticket Printed?","NO"},
+                                                           {"Client ID",_pdfClientId },
+                                                           {"GPDS TCN Number", tcnreference }});
                     }
                 }
                 
