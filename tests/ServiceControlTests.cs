@@ -117,17 +117,19 @@ namespace Fenvato.PrintManager.Tests
         }
 
         [Fact]
-        public void WcfServiceControllerReportsAFailedStartAndStopAsDeclaredFaults()
+        public void WcfServiceControllerReportsFailuresAsDeclaredFaults()
         {
             OverNetTcp(serviceController =>
             {
-                // No stand-in file for this name: Start and Stop fail with the declared fault, and
-                // the channel stays usable for the monitor's status polling.
+                // No stand-in file for this name: every call fails with the declared fault, the
+                // status query included, and the channel stays usable for the next call.
                 var name = "GPM_Missing_" + Guid.NewGuid().ToString("N");
                 var started = Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Start(name));
                 Assert.Contains(name, started.Detail.ErrorDetails);
                 Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Stop());
-                Assert.Equal(ServiceControllerStatus.Stopped, serviceController.CheckServiceStatus());
+                Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Pause());
+                Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.Resume());
+                Assert.Throws<FaultException<ServiceFaultException>>(() => serviceController.CheckServiceStatus());
             });
         }
     }

@@ -73,6 +73,7 @@ namespace Fenvato.PrintManager.ServiceControllerWcfService
 
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error("Error in PMS ServiceController - Pause() method as ", ex);
+                throw new FaultException<ServiceFaultException>(new ServiceFaultException { ErrorDetails = ex.Message }, ex.Message);
             }
         }
 
@@ -96,6 +97,7 @@ namespace Fenvato.PrintManager.ServiceControllerWcfService
             {
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error("Error in PMS ServiceController - Resume() method as ", ex);
+                throw new FaultException<ServiceFaultException>(new ServiceFaultException { ErrorDetails = ex.Message }, ex.Message);
             }
         }
 
@@ -143,8 +145,8 @@ namespace Fenvato.PrintManager.ServiceControllerWcfService
 
                 ApplicationInsights.Instance.LogException(new ExceptionTelemetry(ex));
                 Logger.Error("Error in PMS ServiceController - CheckServiceStatus() method as ", ex);
+                throw new FaultException<ServiceFaultException>(new ServiceFaultException { ErrorDetails = ex.Message }, ex.Message);
             }
-            return ServiceControllerStatus.Stopped;
         }
 
         public void Dispose()
