@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using LcnServers.StandIn;
 using Xunit;
 
@@ -41,9 +43,9 @@ namespace Fenvato.PrintManager.Tests
         [Fact]
         public void ProxyThatCannotBeReachedIsReportedAsATimeout()
         {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Assert.Equal("Configuration error: Timeout\n",
                 LcnConfigurationTests.RunExample("ssl 127.0.0.1 6767 00CID123 LCNUSER secret", closedPort));
